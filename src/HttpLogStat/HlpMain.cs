@@ -14,6 +14,7 @@ namespace HttpLogStat
           {
           public static List<CProfileListItem> Pofiles = new List<CProfileListItem>();
           public static String[] CmdLineArgs = new String[0];
+          public static String LicData = "";
 
           //*************************************************************************************
 

@@ -215,7 +215,7 @@ namespace HttpLogStat
       return GetValueString(sPath, null);
     }
 
-    public int GetValueInt(string sPath, int iDefaultValue)
+    public int GetValueInt(string sPath, int iDefaultValue = 0)
     {
       System.Xml.XmlNode node = GetNodeByPath(sPath);
       if (node != null)
@@ -311,7 +311,7 @@ namespace HttpLogStat
       }
     }
 
-    public bool GetValueBool(string sPath, bool bDefaultValue)
+    public bool GetValueBool(string sPath, bool bDefaultValue = false)
     {
       System.Xml.XmlNode node = GetNodeByPath(sPath);
       if (node != null)

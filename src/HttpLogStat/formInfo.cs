@@ -66,62 +66,62 @@ namespace HttpLogStat
 			{ 
 				// A missing, non-numeric or out-of-range size makes Convert throw. The catch then
 				// falls back to 8.
-				intFontSize = Convert.ToInt32(Lang.GetStr("General.Font.Size", "8")); 
+				intFontSize = Convert.ToInt32(Lng.Str("General.Font.Size", "8")); 
 			}
 			catch { intFontSize = 8; }
 
 			// Schriftart setzen
-			this.Font = new Font(Lang.GetStr("General.Font.Name", "Tahoma"), intFontSize);
-			lblProdName.Font = new Font(Lang.GetStr("General.Font.Name", "Tahoma"), intFontSize, System.Drawing.FontStyle.Bold);
+			this.Font = new Font(Lng.Str("General.Font.Name", "Tahoma"), intFontSize);
+			lblProdName.Font = new Font(Lng.Str("General.Font.Name", "Tahoma"), intFontSize, System.Drawing.FontStyle.Bold);
 			// Reuses the same bold font object, so both labels always render alike.
 			lblLanguage.Font = lblProdName.Font;
 
 			// Fenstertitel
-			this.Text = Lang.GetStr("About.Form.Title", "Info über {0}", fviEXE.ProductName);
+			this.Text = Lng.Str("About.Form.Title", "Info über {0}", fviEXE.ProductName);
 
 			// Produktname
 			lblProdName.Text = fviEXE.ProductName;
 			// Beschreibung
-			lblDesc.Text = Lang.GetStr("About.lblDesc", "Analyse und Auswertung von Webserver-Protokollen");
+			lblDesc.Text = Lng.Str("About.lblDesc", "Analyse und Auswertung von Webserver-Protokollen");
 			// Version
-			lblVersion.Text = Lang.GetStr("About.lblVersion", "Version {0}", fviEXE.ProductVersion);
+			lblVersion.Text = Lng.Str("About.lblVersion", "Version {0}", fviEXE.ProductVersion);
 			// Copyright
 			lblCopy.Text = fviEXE.LegalCopyright;
 			// "Alle Rechte vorbehalten."
-			lblRights.Text = Lang.GetStr("About.lblRights", "Alle Rechte vorbehalten.");
+			lblRights.Text = Lng.Str("About.lblRights", "Alle Rechte vorbehalten.");
 			// "Autor"
-			grpAuthor.Text = Lang.GetStr("About.grpAuthor", "Autor");
+			grpAuthor.Text = Lng.Str("About.grpAuthor", "Autor");
 			// "Webseite:"
-			lblWebsite.Text = Lang.GetStr("About.lblWebsite", "Webseite:");
+			lblWebsite.Text = Lng.Str("About.lblWebsite", "Webseite:");
 			// "E-Mail:"
-			lblEMail.Text = Lang.GetStr("About.lblEMail", "E-Mail:");
+			lblEMail.Text = Lng.Str("About.lblEMail", "E-Mail:");
 			// "Übersetzung"
-			tabLang.Text = Lang.GetStr("About.tabLang", "Übersetzung");
+			tabLang.Text = Lng.Str("About.tabLang", "Übersetzung");
 			// Sprachname
-			lblLanguage.Text = Lang.CurrentLanguage;
+			lblLanguage.Text = Lng.CurrentLanguage;
 			// An empty language name means the built-in German texts are active, since no language
 			// file is loaded.
-			if (Lang.CurrentLanguage == "") lblLanguage.Text = "Deutsch (intern)";
+			if (Lng.CurrentLanguage == "") lblLanguage.Text = "Deutsch (intern)";
 			// "Übersetzer:"
-			lblTranslator.Text = Lang.GetStr("About.lblTranslator", "Übersetzer:");
+			lblTranslator.Text = Lng.Str("About.lblTranslator", "Übersetzer:");
 			// Übersetzer Name
-			lblTranslatorName.Text = Lang.GetStr("Language.Translator.Name", "Max Beispielmann");
+			lblTranslatorName.Text = Lng.Str("Language.Translator.Name", "Max Beispielmann");
 			// "Webseite:"
-			lblLangWebsite.Text = Lang.GetStr("About.lblWebsite", "Webseite:");
+			lblLangWebsite.Text = Lng.Str("About.lblWebsite", "Webseite:");
 			// "E-Mail:"
-			lblLangEMail.Text = Lang.GetStr("About.lblEMail", "E-Mail:");
+			lblLangEMail.Text = Lng.Str("About.lblEMail", "E-Mail:");
 			// Webseite
-			lnkLangWebsite.Text = Lang.GetStr("Language.Translator.Website", "www.vendor.example");
+			lnkLangWebsite.Text = Lng.Str("Language.Translator.Website", "www.vendor.example");
 			// E-Mail
-			lnkLangEMail.Text = Lang.GetStr("Language.Translator.EMail", "info@vendor.example");
+			lnkLangEMail.Text = Lng.Str("Language.Translator.EMail", "info@vendor.example");
 			// Flaggen-Bild
-			string strFlagImageFile = Lang.GetStr("Language.FlagImageFile", "");
+			string strFlagImageFile = Lng.Str("Language.FlagImageFile", "");
 			// The flag is only replaced when a file name is given and that file exists. Otherwise
 			// the designer image stays. The name is appended directly to LanguagePath, so that
 			// path has to end with a separator.
-			if ((strFlagImageFile != "") && (File.Exists(Lang.LanguagePath + strFlagImageFile)))
+			if ((strFlagImageFile != "") && (File.Exists(Lng.LanguagePath + strFlagImageFile)))
 			{
-				picLang.Image = Image.FromFile(Lang.LanguagePath + strFlagImageFile);
+				picLang.Image = Image.FromFile(Lng.LanguagePath + strFlagImageFile);
 				// Keeps the flag's right edge at x = 100, just left of lblLanguage at 111. picLang
 				// autosizes to the loaded image, so Width is the image width. A 47-pixel flag
 				// gives Left = 53.
@@ -129,7 +129,7 @@ namespace HttpLogStat
 			}
 
 			// "Registrierung"
-			tabReg.Text = Lang.GetStr("About.tabReg", "Registrierung");
+			tabReg.Text = Lng.Str("About.tabReg", "Registrierung");
 			// A non-empty LicData is shown as is. Otherwise the free-version text from the
 			// language file is used.
 			if (HlpMain.LicData != "")
@@ -138,11 +138,11 @@ namespace HttpLogStat
 			}
 			else
 			{
-				txtReg.Text = Lang.GetStr("About.txtRegDefault", "Kostenlose Version\\w\\w(Keine gültige Lizenzdatei)");
+				txtReg.Text = Lng.Str("About.txtRegDefault", "Kostenlose Version\\w\\w(Keine gültige Lizenzdatei)");
 			}
 
 			// "Danksagung"
-			tabCredits.Text = Lang.GetStr("About.tabCredits", "Danksagung");
+			tabCredits.Text = Lng.Str("About.tabCredits", "Danksagung");
 			// Clears the box first so a second call rebuilds the credits instead of appending to
 			// them.
 			rtfCredits.Clear();
@@ -151,14 +151,14 @@ namespace HttpLogStat
 			// current selection format. SelectionLength = 0 then leaves the caret at the end, so
 			// the next insert appends. The heading goes in bold at indent 0.
 			rtfCredits.SelectionFont = fontBold;
-			rtfCredits.SelectionIndent = 0; rtfCredits.SelectedText = Lang.GetStr("About.rtfCredits.Icons", "Icons") + "\r\n"; rtfCredits.SelectionLength = 0;
+			rtfCredits.SelectionIndent = 0; rtfCredits.SelectedText = Lng.Str("About.rtfCredits.Icons", "Icons") + "\r\n"; rtfCredits.SelectionLength = 0;
 			// Back to the box's regular font at indent 10 for the entry below the heading. A URL
 			// in this text becomes a link handled by rtfCredits_LinkClicked.
 			rtfCredits.SelectionFont = rtfCredits.Font;
-			rtfCredits.SelectionIndent = 10; rtfCredits.SelectedText = Lang.GetStr("About.rtfCredits.Icons.Silk", "Icons von famfamfam Silk\\wWebseite: {0}", "http://www.famfamfam.com/lab/icons/silk/"); rtfCredits.SelectionLength = 0;
+			rtfCredits.SelectionIndent = 10; rtfCredits.SelectedText = Lng.Str("About.rtfCredits.Icons.Silk", "Icons von famfamfam Silk\\wWebseite: {0}", "http://www.famfamfam.com/lab/icons/silk/"); rtfCredits.SelectionLength = 0;
 
 			// "Schließen"
-			btnClose.Text = Lang.GetStr("General.Button.Close", "Schließen");
+			btnClose.Text = Lng.Str("General.Button.Close", "Schließen");
 		}
 		#endregion
 		
@@ -194,8 +194,8 @@ namespace HttpLogStat
 			catch 
 			{
 				MessageBox.Show(this,
-					Lang.GetStr("General.MsgNoDefaultBrowserText", "Ihr Standard-Webbrowser konnte nicht geöffnet werden."),
-					Lang.GetStr("General.MsgNoDefaultBrowserTitle", "Standard-Webbrowser nicht gefunden"), 
+					Lng.Str("General.MsgNoDefaultBrowserText", "Ihr Standard-Webbrowser konnte nicht geöffnet werden."),
+					Lng.Str("General.MsgNoDefaultBrowserTitle", "Standard-Webbrowser nicht gefunden"), 
 					MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
@@ -220,8 +220,8 @@ namespace HttpLogStat
 			catch 
 			{
 				MessageBox.Show(this,
-					Lang.GetStr("General.MsgNoStdMailerText", "Ihr Standard-Mailclient konnte nicht geöffnet werden."),
-					Lang.GetStr("General.MsgNoStdMailerTitle", "Standard-Mailclient nicht gefunden"), 
+					Lng.Str("General.MsgNoStdMailerText", "Ihr Standard-Mailclient konnte nicht geöffnet werden."),
+					Lng.Str("General.MsgNoStdMailerTitle", "Standard-Mailclient nicht gefunden"), 
 					MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
@@ -233,15 +233,15 @@ namespace HttpLogStat
 			try 
 			{
 				Process prcMail = new Process();
-				prcMail.StartInfo.FileName = "http://" + Lang.GetStr("Language.Translator.Website", "www.vendor.example");
+				prcMail.StartInfo.FileName = "http://" + Lng.Str("Language.Translator.Website", "www.vendor.example");
 				prcMail.StartInfo.UseShellExecute = true;
 				prcMail.Start();
 			} 
 			catch 
 			{
 				MessageBox.Show(this,
-					Lang.GetStr("General.MsgNoDefaultBrowserText", "Ihr Standard-Webbrowser konnte nicht geöffnet werden."),
-					Lang.GetStr("General.MsgNoDefaultBrowserTitle", "Standard-Webbrowser nicht gefunden"), 
+					Lng.Str("General.MsgNoDefaultBrowserText", "Ihr Standard-Webbrowser konnte nicht geöffnet werden."),
+					Lng.Str("General.MsgNoDefaultBrowserTitle", "Standard-Webbrowser nicht gefunden"), 
 					MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
@@ -259,15 +259,15 @@ namespace HttpLogStat
 				strSubject = HttpUtility.UrlEncode(strSubject).Replace("+", "%20");
 				// The address comes straight from the language file. The subject is encoded the
 				// same way as in lnkEMail_LinkClicked.
-				prcMail.StartInfo.FileName = "mailto:" + Lang.GetStr("Language.Translator.EMail", "info@vendor.example") + "?subject=" + strSubject;
+				prcMail.StartInfo.FileName = "mailto:" + Lng.Str("Language.Translator.EMail", "info@vendor.example") + "?subject=" + strSubject;
 				prcMail.StartInfo.UseShellExecute = true;
 				prcMail.Start();
 			} 
 			catch 
 			{
 				MessageBox.Show(this,
-					Lang.GetStr("General.MsgNoStdMailerText", "Ihr Standard-Mailclient konnte nicht geöffnet werden."),
-					Lang.GetStr("General.MsgNoStdMailerTitle", "Standard-Mailclient nicht gefunden"), 
+					Lng.Str("General.MsgNoStdMailerText", "Ihr Standard-Mailclient konnte nicht geöffnet werden."),
+					Lng.Str("General.MsgNoStdMailerTitle", "Standard-Mailclient nicht gefunden"), 
 					MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
@@ -301,12 +301,12 @@ namespace HttpLogStat
 				// Fehlermeldung je nach Art des Links
 				if (e.LinkText.StartsWith("mailto:", StringComparison.CurrentCultureIgnoreCase))
 					MessageBox.Show(this,
-						Lang.GetStr("General.MsgNoStdMailerText", "Ihr Standard-Mailclient konnte nicht geöffnet werden."),
-						Lang.GetStr("General.MsgNoStdMailerTitle", "Standard-Mailclient nicht gefunden"), 
+						Lng.Str("General.MsgNoStdMailerText", "Ihr Standard-Mailclient konnte nicht geöffnet werden."),
+						Lng.Str("General.MsgNoStdMailerTitle", "Standard-Mailclient nicht gefunden"), 
 						MessageBoxButtons.OK, MessageBoxIcon.Error);
 				else MessageBox.Show(this,
-						Lang.GetStr("General.MsgNoDefaultBrowserText", "Ihr Standard-Webbrowser konnte nicht geöffnet werden."),
-						Lang.GetStr("General.MsgNoDefaultBrowserTitle", "Standard-Webbrowser nicht gefunden"), 
+						Lng.Str("General.MsgNoDefaultBrowserText", "Ihr Standard-Webbrowser konnte nicht geöffnet werden."),
+						Lng.Str("General.MsgNoDefaultBrowserTitle", "Standard-Webbrowser nicht gefunden"), 
 						MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
