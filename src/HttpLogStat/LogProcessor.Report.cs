@@ -1,26 +1,148 @@
 using System;
+using System.Collections;
+using System.Text;
 
 namespace HttpLogStat
 {
 	internal partial class LogProcessor
 	{
+		// File descriptions from the profile's FileDescFile (file name -> description). Clear()
+		// leaves them, so in multi-file mode they are read once for all reports.
+		private Hashtable htFileDescs = new Hashtable();
+
 		/// <summary>
-		/// Prepares the data of the current profile that lasts over Clear(). (Not yet written.)
+		/// Prepares the data of the current profile that lasts over Clear(): the file descriptions
+		/// the FileReferrer tables show when Report.ShowFileDesc is set. The file is plain text with
+		/// one "file=description" a line, e.g. "/index.html=Startseite"; lines without '=' are
+		/// skipped.
 		/// </summary>
 		public void InitializeProfile()
 		{
+			htFileDescs = new Hashtable();
+
+			if (priv_Profile.Report.ShowFileDesc == false ||
+				priv_Profile.Report.FileDescFile == "")
+			{
+				return;
+			}
+
+			int iPos;
+			// A missing or unreadable file gives "", so no file has a description.
+			string[] sLines = Fnc.LoadTextFile(priv_Profile.Report.FileDescFile).Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+
+			foreach (string sLine in sLines)
+			{
+				iPos = sLine.IndexOf('=');
+				if (iPos > 0)
+				{
+					htFileDescs[sLine.Substring(0, iPos).Trim()] = sLine.Substring(iPos + 1).Trim();
+				}
+			}
 		}
 
 		/// <summary>
-		/// Writes the HTML report. (Not yet written.)
+		/// Writes the HTML report: the template's page header, the tables the profile switches on
+		/// (in the order of the profile's output list), then the page footer. The template file
+		/// (TemplatePath + OutputTemplate + "\Template.xml") holds the HTML pieces and also the
+		/// table options (MaxListCount, HideNoSuccess, MaxBarWidth). The page is saved as
+		/// OutputPath + the expanded OutputName + "." + OutputExt, the file formMain opens. Returns
+		/// 0, -1 when the template cannot be read, -2 when the report cannot be written, or -9
+		/// when processing was cancelled.
 		/// </summary>
 		public int CreateReportHtml()
 		{
-			return -1;
+			XmlAppSettings XML = new XmlAppSettings();
+
+			if (!XML.LoadFromFile(HlpMain.Settings.Config.TemplatePath + priv_Profile.Report.OutputTemplate + "\\Template.xml"))
+			{
+				return -1;
+			}
+
+			XmlAppSettings CFG = XML;
+			StringBuilder SB = new StringBuilder();
+			HlpMain.CProfileReportOutput Output = priv_Profile.Report.Output;
+
+			f.Invoke(3 /* = Update progress */, 0);
+
+			SB.Append(XML.GetValueString("Page.Header", ""));
+
+			if (Output.FileReferrers)
+			{
+				if (Output.FileReferrers_Websites)
+				{
+					CreateReportOutput_FileReferrerWebsites(ref XML, ref CFG, ref SB);
+				}
+
+				if (Output.FileReferrers_Downloads)
+				{
+					CreateReportOutput_FileReferrerDownloads(ref XML, ref CFG, ref SB);
+				}
+			}
+
+			f.Invoke(3 /* = Update progress */, 40);
+			if (priv_CancelProcessing)
+			{
+				return -9;
+			}
+
+			if (Output.Browsers && Output.Browsers_Browsers)
+			{
+				CreateReportOutput_Browsers(ref XML, ref CFG, ref SB);
+			}
+
+			f.Invoke(3 /* = Update progress */, 60);
+			if (priv_CancelProcessing)
+			{
+				return -9;
+			}
+
+			if (Output.Spiders)
+			{
+				if (Output.Spiders_Categories)
+				{
+					CreateReportOutput_SpiderCategories(ref XML, ref CFG, ref SB);
+				}
+
+				if (Output.Spiders_CategorySpiders)
+				{
+					CreateReportOutput_SpiderCategorySpiders(ref XML, ref CFG, ref SB);
+				}
+			}
+
+			f.Invoke(3 /* = Update progress */, 90);
+			if (priv_CancelProcessing)
+			{
+				return -9;
+			}
+
+			SB.Append(XML.GetValueString("Page.Footer", ""));
+
+			// In multi-file mode LastProcessedFile is the file of this report, so %LPLFN% and
+			// %LPLFT% give each file its own report.
+			string sFileName = priv_Profile.Report.OutputPath +
+				HlpMain.FormatReportFileName(priv_Profile.Report.OutputName, LastProcessedFile, Overview.LogFirstDateTime, Overview.LogLastDateTime) +
+				"." + priv_Profile.Report.OutputExt;
+
+			if (!Fnc.SaveTextFile(sFileName, SB.ToString()))
+			{
+				return -2;
+			}
+
+			f.Invoke(3 /* = Update progress */, 100);
+
+			return 0;
 		}
 
+		/// <summary>
+		/// The description of a file from the profile's FileDescFile, or "" when it has none.
+		/// </summary>
 		private string GetFileDesc(string sFileName)
 		{
+			if (htFileDescs.ContainsKey(sFileName))
+			{
+				return (string)htFileDescs[sFileName];
+			}
+
 			return "";
 		}
 	}
