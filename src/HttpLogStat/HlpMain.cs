@@ -344,8 +344,8 @@ namespace HttpLogStat
           /// <summary>
           /// Reads Settings.xml into the static settings. Each numeric value outside its range is
           /// reset to its default instead of being rejected: Timeout 10..10000 ms (default 1000),
-          /// both day limits 1..999 (default 60), error count 1..99 (default 5). Returns false only
-          /// if reading a value throws.
+          /// both day limits 2..999 (default 60), error count 2..99 (default 5), as the DNS dialog
+          /// allows them. Returns false only if reading a value throws.
           /// </summary>
           public static bool LoadSettings()
                {
@@ -363,19 +363,19 @@ namespace HttpLogStat
                          }
                     Settings.DnsResolver.RemoveResolvedDaysEnabled = objAppSettings.GetValueBool("DnsResolver.RemoveResolvedDaysEnabled");
                     Settings.DnsResolver.RemoveResolvedDays = objAppSettings.GetValueInt("DnsResolver.RemoveResolvedDays", 60);
-                    if(Settings.DnsResolver.RemoveResolvedDays < 1 || Settings.DnsResolver.RemoveResolvedDays > 999)
+                    if(Settings.DnsResolver.RemoveResolvedDays < 2 || Settings.DnsResolver.RemoveResolvedDays > 999)
                          {
                          Settings.DnsResolver.RemoveResolvedDays = 60;
                          }
                     Settings.DnsResolver.RemoveUnresolvedDaysEnabled = objAppSettings.GetValueBool("DnsResolver.RemoveUnresolvedDaysEnabled");
                     Settings.DnsResolver.RemoveUnresolvedDays = objAppSettings.GetValueInt("DnsResolver.RemoveUnresolvedDays", 60);
-                    if(Settings.DnsResolver.RemoveUnresolvedDays < 1 || Settings.DnsResolver.RemoveUnresolvedDays > 999)
+                    if(Settings.DnsResolver.RemoveUnresolvedDays < 2 || Settings.DnsResolver.RemoveUnresolvedDays > 999)
                          {
                          Settings.DnsResolver.RemoveUnresolvedDays = 60;
                          }
                     Settings.DnsResolver.RemoveUnresolvedErrorCountEnabled = objAppSettings.GetValueBool("DnsResolver.RemoveUnresolvedErrorCountEnabled");
                     Settings.DnsResolver.RemoveUnresolvedErrorCount = objAppSettings.GetValueInt("DnsResolver.RemoveUnresolvedErrorCount", 5);
-                    if(Settings.DnsResolver.RemoveUnresolvedErrorCount < 1 || Settings.DnsResolver.RemoveUnresolvedErrorCount > 99)
+                    if(Settings.DnsResolver.RemoveUnresolvedErrorCount < 2 || Settings.DnsResolver.RemoveUnresolvedErrorCount > 99)
                          {
                          Settings.DnsResolver.RemoveUnresolvedErrorCount = 5;
                          }

@@ -809,10 +809,10 @@ namespace HttpLogStat
             int iNewCount;
 
 
-            // Thresholds are measured from the current time. A value of 60 removes entries whose
-            // LastSeen is more than 60 × 24 hours ago.
-            dtTreshholdDateTimeResolved = DateTime.Now.Subtract(new TimeSpan((int)nudRemoveResolvedDays.Value, 0, 0, 0));
-            dtTreshholdDateTimeUnresolved = DateTime.Now.Subtract(new TimeSpan((int)nudRemoveUnresolvedDays.Value, 0, 0, 0));
+            // Thresholds are measured from the current UTC time, as LastSeen is stored. A value of 60
+            // removes entries whose LastSeen is more than 60 × 24 hours ago.
+            dtTreshholdDateTimeResolved = DateTime.UtcNow.Subtract(new TimeSpan((int)nudRemoveResolvedDays.Value, 0, 0, 0));
+            dtTreshholdDateTimeUnresolved = DateTime.UtcNow.Subtract(new TimeSpan((int)nudRemoveUnresolvedDays.Value, 0, 0, 0));
 
             foreach (DictionaryEntry hash in DnsResolver.DnsResolverHashtable)
             {
