@@ -326,8 +326,9 @@ namespace HttpLogStat
 			if (String.IsNullOrEmpty(sFileName))
 				return "";
 
-			// Without a backslash the result is "", even for a bare name such as "test.txt".
-			int iPos = sFileName.LastIndexOf('\\');
+			// Cut at the last backslash or slash. Without either the result is "", even for a bare
+			// name such as "test.txt".
+			int iPos = sFileName.LastIndexOfAny(new char[] { '\\', '/' });
 			if (iPos < 0)
 				return "";
 
@@ -376,8 +377,8 @@ namespace HttpLogStat
 		}
 
 		/// <summary>
-		/// gibt den Pfad (immer mit Backslash am Ende) zurück. Falls der übergebene Parameter zwar einen Backslash, aber keinen Pfad enthält (z.B. "\Test.txt"),
-		/// oder keinen Backslash enthält, wird ein leerer String zurückgegeben. Bei fehlerhaften Übergabeparametern wird ebenso ein leerer String zurückgegeben.
+		/// gibt den Pfad (immer mit Backslash am Ende) zurück. Falls der übergebene Parameter zwar einen Backslash oder Slash, aber keinen Pfad enthält (z.B. "\Test.txt"),
+		/// oder weder Backslash noch Slash enthält, wird ein leerer String zurückgegeben. Bei fehlerhaften Übergabeparametern wird ebenso ein leerer String zurückgegeben.
 		/// 
 		/// Beispiele für Programmargument "Datei":
 		///		"" oder "test.txt" = gibt leeren String zurück
@@ -395,7 +396,7 @@ namespace HttpLogStat
 			if(String.IsNullOrEmpty(sFileName))
 				return "";
 
-			int iPos = sFileName.LastIndexOf('\\');
+			int iPos = sFileName.LastIndexOfAny(new char[] { '\\', '/' });
 			if (iPos < 0)
 				return "";
 
@@ -1723,8 +1724,8 @@ namespace HttpLogStat
 
 			foreach (string file in Files)
 			{
-				// Only the name after the last backslash is tested, so directory parts of the path
-				// never affect the match.
+				// Only the name after the last backslash or slash is tested, so directory parts of
+				// the path never affect the match.
 				if (r.IsMatch(Fnc.GetFileName(file)))
 					alFiles.Add(file);
 			}
