@@ -90,9 +90,13 @@ namespace HttpLogStat
 			if (priv_Profile.ProcessIgnoreLines && MatchesLineRule(priv_Profile.IgnoreLines, sLine, oLine))
 				return true;
 
-			// anonymised logs write e.g. "192.168.1.x"
+			// anonymised logs write e.g. "192.168.1.x"; host names stay as they are
 			if (priv_Profile.AnonIPReplace && !String.IsNullOrEmpty(priv_Profile.AnonIPReplaceAnonIP))
-				oLine.Host = oLine.Host.Replace(priv_Profile.AnonIPReplaceAnonIP, priv_Profile.AnonIPReplaceIPPart);
+			{
+				string sHost = oLine.Host.Replace(priv_Profile.AnonIPReplaceAnonIP, priv_Profile.AnonIPReplaceIPPart);
+				if (Fnc.IsIPAddress(sHost))
+					oLine.Host = sHost;
+			}
 
 			if (this.ValidLines == 0 || oLine.Time < Overview.LogFirstDateTime)
 				Overview.LogFirstDateTime = oLine.Time;
@@ -162,7 +166,11 @@ namespace HttpLogStat
 
 			// IIS: date and time in separate fields, in UTC
 			if (sDate != null && sTime != null)
-				oLine.Time = Fnc.IISTimeToDateTime(Fnc.IISDateToDateTime(new DateTime(0), sDate, false), sTime, true);
+			{
+				oLine.Time = Fnc.IISDateToDateTime(new DateTime(0), sDate, false);
+				if (oLine.Time.Ticks != 0)
+					oLine.Time = Fnc.IISTimeToDateTime(oLine.Time, sTime, true);
+			}
 
 			if (oLine.Referrer == "-")
 				oLine.Referrer = "";

@@ -212,15 +212,16 @@ namespace HttpLogStat.Tests
 				// vhost_combined: "%v:%p " before the Combined fields
 				Folder.Write("access.log",
 					"www.example.com:80 192.0.2.x - - [08/Mar/2024:10:00:00 +0000] \"GET /index.html HTTP/1.1\" 200 10 \"-\" \"Mozilla/5.0\"\n" +
-					"www.example.com:443 192.0.2.x - - [08/Mar/2024:10:05:00 +0000] \"GET /index.html HTTP/1.1\" 200 10 \"-\" \"Mozilla/5.0\"\n");
+					"www.example.com:443 192.0.2.x - - [08/Mar/2024:10:05:00 +0000] \"GET /index.html HTTP/1.1\" 200 10 \"-\" \"Mozilla/5.0\"\n" +
+					"www.example.com:80 proxy.example.net - - [08/Mar/2024:10:06:00 +0000] \"GET /index.html HTTP/1.1\" 200 10 \"-\" \"Mozilla/5.0\"\n");
 
 				Analyze(Folder, "<LogFile><Mask>" + Folder.File("access.log") + "</Mask>" +
 					"<LineSearchReplace>true</LineSearchReplace><LineSearch>^\\S+:\\d+ </LineSearch><LineReplace></LineReplace>" +
 					"<AnonIPReplace>true</AnonIPReplace><AnonIPReplaceAnonIP>x</AnonIPReplaceAnonIP><AnonIPReplaceIPPart>0</AnonIPReplaceIPPart></LogFile>", LP =>
 				{
-					Assert.Equal(2, LP.ValidLines);
-					CHostItem Host = Assert.Single(LP.HostsList);
-					Assert.Equal("192.0.2.0", Host.IPAddress);
+					Assert.Equal(3, LP.ValidLines);
+					Assert.Equal(new[] { "192.0.2.0", "proxy.example.net" }, LP.HostsList.Select(x => x.IPAddress).OrderBy(x => x));
+					CHostItem Host = LP.HostsList.Single(x => x.IPAddress == "192.0.2.0");
 					Assert.Equal(Fnc.IPStringToLong("192.0.2.0"), Host.IP);
 					Assert.Equal(2, Host.HitsTotal);
 				});
