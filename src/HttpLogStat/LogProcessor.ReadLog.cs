@@ -27,8 +27,6 @@ namespace HttpLogStat
 		private static readonly string[,] priv_FormatNCSACombined = { { "", "h", " " }, { "", "?", " " }, { "", "?", " [" }, { "", "t", "] \"" }, { "", "r", "\" " }, { "", "s", " " }, { "", "b", " \"" }, { "", "R", "\" \"" }, { "", "U", "\"" } };
 		private static readonly string[,] priv_FormatNCSACommon = { { "", "h", " " }, { "", "?", " " }, { "", "?", " [" }, { "", "t", "] \"" }, { "", "r", "\" " }, { "", "s", " " }, { "", "b", "" } };
 
-		private string priv_ReadFileName = "";
-
 		/// <summary>
 		/// Reads one log file (plain or gzip) into the raw tables, or into their OneFile variants
 		/// when IsSingleFile is set. Returns 0 when the file was read, -9 when processing was
@@ -37,7 +35,6 @@ namespace HttpLogStat
 		public int AddLogFile(string sFileName)
 		{
 			this.LastProcessedFile = sFileName;
-			this.priv_ReadFileName = sFileName;
 
 			LineReader.FileProcessorResult fprResult = new LineReader().FileProcessor(sFileName, Encoding.Default, true, AddLogLine);
 
@@ -55,7 +52,7 @@ namespace HttpLogStat
 			// keep the window alive and look for a cancel request every few thousand lines
 			if (iLineNumber % 5000 == 0)
 			{
-				f.Invoke(0, priv_ReadFileName);
+				f.Invoke(0, this.LastProcessedFile);
 				if (priv_CancelProcessing)
 					return false;
 			}
@@ -81,7 +78,7 @@ namespace HttpLogStat
 			if (oLine == null)
 			{
 				if (this.DebugOut != null)
-					this.DebugOut.WriteLine(priv_ReadFileName + "(" + (iLineNumber + 1) + "): " + sLine);
+					this.DebugOut.WriteLine(this.LastProcessedFile + "(" + (iLineNumber + 1) + "): " + sLine);
 				return true;
 			}
 
