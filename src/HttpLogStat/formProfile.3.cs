@@ -153,10 +153,9 @@ namespace HttpLogStat
 
 
             // Each section flag is pushed into the output tree by its string key, so these keys
-            // must match the item names exactly; the section entry and its Overview sub-item both
-            // take the Overview flag.
+            // must match the item names exactly.
             SetOutItemChecked("Overview", profile.Report.Output.Overview);
-            SetOutItemChecked("Overview_Overview", profile.Report.Output.Overview);
+            SetOutItemChecked("Overview_Overview", profile.Report.Output.Overview_Overview);
             SetOutItemChecked("Overview_StatusCodes", profile.Report.Output.Overview_StatusCodes);
             SetOutItemChecked("Overview_StatusCodeHits", profile.Report.Output.Overview_StatusCodeHits);
             SetOutItemChecked("Overview_RequestedDataSize", profile.Report.Output.Overview_RequestedDataSize);

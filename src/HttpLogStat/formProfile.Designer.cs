@@ -722,6 +722,7 @@ namespace HttpLogStat
             this.chkLogLineSearchReplace.TabIndex = 0;
             this.chkLogLineSearchReplace.Text = "Suchen und ersetzen in Protokollzeilen aktivieren";
             this.chkLogLineSearchReplace.UseVisualStyleBackColor = true;
+            this.chkLogLineSearchReplace.CheckedChanged += new System.EventHandler(this.chkLogLineSR_CheckedChanged);
             // 
             // lblLogLineReplace
             // 
