@@ -32,9 +32,9 @@ internal class Lng
             foreach (string sFile in saLangFiles)
             {
                 // Drops the four-character ".lng" extension, then keeps only the part after the
-                // last backslash, giving the name that LoadLanguage expects.
+                // last backslash or slash, giving the name that LoadLanguage expects.
                 sLanguageFile = sFile.Substring(0, sFile.Length - 4);
-                sLanguageFile = sLanguageFile.Substring(sLanguageFile.LastIndexOf('\\') + 1);
+                sLanguageFile = sLanguageFile.Substring(sLanguageFile.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
                 mnuLanguage = mnuItem.DropDownItems.Add(sLanguageFile, null, onClick);
                 ((ToolStripMenuItem)mnuLanguage).Checked = (sLanguageFile == CurrentLanguage);
             }

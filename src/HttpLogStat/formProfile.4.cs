@@ -280,7 +280,7 @@ namespace HttpLogStat
 			// On failure the dialog stays open and nothing else is changed, so the user can retry.
 			if (!x.SaveToFile(pubProfileFileName))
 			{
-				MessageBox.Show(Lng.Str("Profile.MsgProfileSaveErrorText", "Das Profil konnte nicht im Profilordner gespeichert werden."), Lng.Str("Profile.MsgProfileSaveErrorText", "Profil speichern"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(Lng.Str("Profile.MsgProfileSaveErrorText", "Das Profil konnte nicht im Profilordner gespeichert werden."), Lng.Str("Profile.MsgProfileSaveErrorTitle", "Profil speichern"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				DialogResult = DialogResult.None;
 				return;
 			}
