@@ -12,56 +12,64 @@ namespace HttpLogStat.Tests
 	/// </summary>
 	public class ProfileTests
 	{
+		/// <summary>
+		/// Fills a new profile in the profile dialog, with one include rule, one ignore rule and one
+		/// watched host added through their own editors, and saves it with Ok. Returns the file.
+		/// </summary>
+		private static string SaveNewProfile(TestFolder Folder)
+		{
+			Folder.Write("Templates/Default/Template.xml", "");
+			string sMessage;
+			Assert.True(HlpMain.Initialize(out sMessage), sMessage);
+			Assert.True(HlpMain.GetProfilesList());
+
+			formProfile frm = new formProfile();
+			frm.pubIsEditDialog = false;
+			frm.pubProfileFileName = "";
+			frm.Show();
+			Ctl<TextBox>(frm, "txtProfileName").Text = "Shop";
+			Ctl<TextBox>(frm, "txtHostName").Text = "www.shop.example";
+			Ctl<TextBox>(frm, "txtIndexPage").Text = "index.html";
+			Ctl<TextBox>(frm, "txtLogFileMask").Text = Folder.File("access*.log");
+			Ctl<TextBox>(frm, "txtOutputPath").Text = Folder.Path;
+			Ctl<CheckBox>(frm, "chkLogLineSearchReplace").Checked = true;
+			Ctl<TextBox>(frm, "txtLogLineSearch").Text = "sid=[0-9]+";
+			Ctl<CheckBox>(frm, "chkIncludeLines").Checked = true;
+			Answer(() => Handler(frm, "pmnuIncludeLinesAdd_Click"), dlg =>
+			{
+				Ctl<ComboBox>(dlg, "cmbField").SelectedIndex = 3;
+				Ctl<TextBox>(dlg, "txtTerm").Text = "\\.html$";
+				Ctl<CheckBox>(dlg, "chkCaseSensitive").Checked = false;
+				Ctl<Button>(dlg, "btnOk").PerformClick();
+			});
+			Ctl<CheckBox>(frm, "chkIgnoreLines").Checked = true;
+			Answer(() => Handler(frm, "pmnuIgnoreLinesAdd_Click"), dlg =>
+			{
+				Ctl<ComboBox>(dlg, "cmbField").SelectedIndex = 4;
+				Ctl<TextBox>(dlg, "txtTerm").Text = "bot";
+				Ctl<Button>(dlg, "btnOk").PerformClick();
+			});
+			Ctl<ComboBox>(frm, "cmbWatchTable").SelectedIndex = 0;
+			Answer(() => Handler(frm, "pmnuWatchListAdd_Click"), dlg =>
+			{
+				Ctl<TextBox>(dlg, "txtCaption").Text = "Testnetz";
+				Ctl<TextBox>(dlg, "txtTerm").Text = "^192\\.0\\.2\\.";
+				Ctl<Button>(dlg, "btnOk").PerformClick();
+			});
+			TreeView tvOut = Ctl<TreeView>(frm, "tvOutItems");
+			tvOut.Nodes.Find("Overview_Overview", true)[0].Checked = false;
+			tvOut.Nodes.Find("Overview_StatusCodes", true)[0].Checked = true;
+			Ctl<Button>(frm, "btnOk").PerformClick();
+			frm.Dispose();
+			return frm.pubProfileFileName;
+		}
+
 		[Fact]
 		public void NewProfileDialogSavesAProfileThatLoadsBack()
 		{
 			using (TestFolder Folder = new TestFolder())
 			{
-				Folder.Write("Templates/Default/Template.xml", "");
-				string sMessage;
-				Assert.True(HlpMain.Initialize(out sMessage), sMessage);
-				Assert.True(HlpMain.GetProfilesList());
-
-				formProfile frm = new formProfile();
-				frm.pubIsEditDialog = false;
-				frm.pubProfileFileName = "";
-				frm.Show();
-				Ctl<TextBox>(frm, "txtProfileName").Text = "Shop";
-				Ctl<TextBox>(frm, "txtHostName").Text = "www.shop.example";
-				Ctl<TextBox>(frm, "txtIndexPage").Text = "index.html";
-				Ctl<TextBox>(frm, "txtLogFileMask").Text = Folder.File("access*.log");
-				Ctl<TextBox>(frm, "txtOutputPath").Text = Folder.Path;
-				Ctl<CheckBox>(frm, "chkLogLineSearchReplace").Checked = true;
-				Ctl<TextBox>(frm, "txtLogLineSearch").Text = "sid=[0-9]+";
-				Ctl<CheckBox>(frm, "chkIncludeLines").Checked = true;
-				Answer(() => Handler(frm, "pmnuIncludeLinesAdd_Click"), dlg =>
-				{
-					Ctl<ComboBox>(dlg, "cmbField").SelectedIndex = 3;
-					Ctl<TextBox>(dlg, "txtTerm").Text = "\\.html$";
-					Ctl<CheckBox>(dlg, "chkCaseSensitive").Checked = false;
-					Ctl<Button>(dlg, "btnOk").PerformClick();
-				});
-				Ctl<CheckBox>(frm, "chkIgnoreLines").Checked = true;
-				Answer(() => Handler(frm, "pmnuIgnoreLinesAdd_Click"), dlg =>
-				{
-					Ctl<ComboBox>(dlg, "cmbField").SelectedIndex = 4;
-					Ctl<TextBox>(dlg, "txtTerm").Text = "bot";
-					Ctl<Button>(dlg, "btnOk").PerformClick();
-				});
-				Ctl<ComboBox>(frm, "cmbWatchTable").SelectedIndex = 0;
-				Answer(() => Handler(frm, "pmnuWatchListAdd_Click"), dlg =>
-				{
-					Ctl<TextBox>(dlg, "txtCaption").Text = "Testnetz";
-					Ctl<TextBox>(dlg, "txtTerm").Text = "^192\\.0\\.2\\.";
-					Ctl<Button>(dlg, "btnOk").PerformClick();
-				});
-				TreeView tvOut = Ctl<TreeView>(frm, "tvOutItems");
-				tvOut.Nodes.Find("Overview_Overview", true)[0].Checked = false;
-				tvOut.Nodes.Find("Overview_StatusCodes", true)[0].Checked = true;
-				Ctl<Button>(frm, "btnOk").PerformClick();
-				frm.Dispose();
-
-				HlpMain.CProfile Profile = HlpMain.LoadProfile(frm.pubProfileFileName, true);
+				HlpMain.CProfile Profile = HlpMain.LoadProfile(SaveNewProfile(Folder), true);
 				Assert.Equal("Shop", Profile.ProfileName);
 				Assert.Equal("www.shop.example", Profile.HostName);
 				Assert.Equal(Folder.File("access*.log"), Profile.LogFileMask);
@@ -86,6 +94,31 @@ namespace HttpLogStat.Tests
 
 				Assert.True(HlpMain.GetProfilesList());
 				Assert.Equal("Shop", Assert.Single(HlpMain.Pofiles).ProfileName);
+			}
+		}
+
+		[Fact]
+		public void SavedIgnoreRuleTestsOnlyItsFieldWithItsCase()
+		{
+			using (TestFolder Folder = new TestFolder())
+			{
+				HlpMain.CProfile Profile = HlpMain.LoadProfile(SaveNewProfile(Folder), true);
+				string sLine = "192.0.2.40 - - [07/Mar/2024:10:00:00 +0000] \"GET {0} HTTP/1.1\" 200 10 \"-\" \"{1}\"\n";
+				Folder.Write("access.log",
+					String.Format(sLine, "/a.html", "Googlebot/2.1") +
+					String.Format(sLine, "/b.html", "MSNBOT/1.0") +
+					String.Format(sLine, "/robots/bot.html", "Mozilla/5.0") +
+					String.Format(sLine, "/d.html", "Mozilla/5.0"));
+
+				LogProcessor LP = new LogProcessor();
+				LP.Profile = Profile;
+				LP.UserDefFormat = null;
+				LP.IsSingleFile = true;
+				LP.Clear();
+				LP.InitializeProfile();
+				Assert.Equal(0, LP.AddLogFile(Folder.File("access.log")));
+				// only the user agent with "bot" in this case is ignored
+				Assert.Equal(3, LP.ValidLines);
 			}
 		}
 
