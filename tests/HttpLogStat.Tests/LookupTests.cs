@@ -1,0 +1,112 @@
+using System;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace HttpLogStat.Tests
+{
+	public class LookupTests
+	{
+		/// <summary>
+		/// Starts the program in Folder with the Data files shipped beside HttpLogStat.exe and loads
+		/// the lookups as formMain.UpdateLanguage does.
+		/// </summary>
+		private static LogProcessor StartWithShippedData(TestFolder Folder)
+		{
+			string sMessage;
+			Assert.True(HlpMain.Initialize(out sMessage), sMessage);
+			string sShipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
+			foreach (string sFile in Directory.GetFiles(sShipped))
+			{
+				Folder.Write(Path.Combine("Data", Path.GetFileName(sFile)), File.ReadAllText(sFile));
+			}
+
+			LogProcessor LP = new LogProcessor();
+			LP.Initialize();
+			return LP;
+		}
+
+		/// <summary>
+		/// Puts one user agent, host and referrer into the raw tables, as AddLogFile leaves them,
+		/// and builds the statistics.
+		/// </summary>
+		private static void UpdateWith(LogProcessor LP, string sUserAgent, string sIPAddress, string sReferrer)
+		{
+			LP.Profile = new HlpMain.CProfile();
+			LP.htRawUserAgents.Add(sUserAgent, new CUserAgentItem { UserAgent = sUserAgent, HitsTotal = 1 });
+			LP.htHosts.Add(sIPAddress, new CHostItem { IPAddress = sIPAddress, IP = Fnc.IPStringToLong(sIPAddress), HitsTotal = 1 });
+			LP.htRawReferrers.Add(sReferrer, new CReferrerItem { Referrer = sReferrer, HitsTotal = 1 });
+			Assert.Equal(0, LP.UpdateStatistics());
+		}
+
+		[Fact]
+		public void UnknownAgentSystemReferrerAndHostTakeTheUnknownDefaults()
+		{
+			using (TestFolder Folder = new TestFolder())
+			{
+				LogProcessor LP = StartWithShippedData(Folder);
+				LP.DefaultValues.UnknownCountry = "Unbekanntes Land";
+				LP.DefaultValues.UnknownTLD = "??";
+				UpdateWith(LP, "Unbekannt/1.0", "192.0.2.7", "http://www.example.org/suche?q=log");
+
+				CUserAgentItem Agent = Assert.Single(LP.UserAgentsList);
+				Assert.Equal("Unbekannt/1.0", Agent.UserAgent);
+				Assert.Equal(LP.DefaultValues.UnknownUserAgentCategory, Agent.AgentCategory);
+				Assert.Equal('?', Agent.AgentType);
+				COperatingSystemItem Os = Assert.Single(LP.OperatingSystemsList);
+				Assert.Equal(LP.DefaultValues.UnknownOperatingSystemName, Os.OSName);
+				Assert.Equal(LP.DefaultValues.UnknownOperatingSystemCategory, Os.OSType);
+				Assert.Empty(LP.SearchEnginesList);
+				Assert.Equal("http://www.example.org/suche?q=log", Assert.Single(LP.ReferrersList).Referrer);
+				CHostItem Country = Assert.Single(LP.CountriesList);
+				Assert.Equal("Unbekanntes Land", Country.Country);
+				Assert.Equal("??", Country.TLD);
+			}
+		}
+
+		[Fact]
+		public void SecondLogProcessorAfterInitializeStillFindsTheData()
+		{
+			using (TestFolder Folder = new TestFolder())
+			{
+				StartWithShippedData(Folder);
+				// formMain replaces LP after each run and does not call Initialize again.
+				LogProcessor LP = new LogProcessor();
+				UpdateWith(LP, "Mozilla/5.0 (compatible; Googlebot/2.1; +http://www.google.com/bot.html)", "53.1.2.3", "https://www.google.de/search?q=http+log%C3%A4nge&hl=de");
+
+				CUserAgentItem Agent = Assert.Single(LP.UserAgentsList);
+				Assert.Equal("Googlebot", Agent.UserAgent);
+				Assert.Equal("Google", Agent.AgentCategory);
+				Assert.Equal('S', Agent.AgentType);
+				Assert.Equal("http://www.google.com/bot.html", Agent.InfoURL);
+				Assert.Equal("Google", Assert.Single(LP.SearchEnginesList).Referrer);
+				Assert.Equal("http logänge", Assert.Single(LP.SearchQueriesList).SearchTerm);
+				Assert.Empty(LP.ReferrersList);
+				CHostItem Country = Assert.Single(LP.CountriesList);
+				Assert.Equal("Deutschland", Country.Country);
+				Assert.Equal("de", Country.TLD);
+			}
+		}
+
+		[Fact]
+		public void DataFileMissingFromDataPathIsReadFromDataPathAlt()
+		{
+			using (TestFolder Folder = new TestFolder())
+			{
+				StartWithShippedData(Folder);
+				// A language file may point DataPath at a folder that holds only some of the files.
+				Folder.Write("Data/en/Countries.txt", "53.0.0.0;53.255.255.255;276;de;Germany\n");
+				HlpMain.Settings.Config.DataPath = Folder.Path + "\\Data\\en\\";
+				HlpMain.Settings.Config.DataPathAlt = Folder.Path + "\\Data\\";
+				LogProcessor LP = new LogProcessor();
+				LP.Initialize();
+				UpdateWith(LP, "Mozilla/5.0 (Windows NT 10.0; Win64; x64; rv:128.0) Gecko/20100101 Firefox/128.0", "53.1.2.3", "https://www.bing.com/search?q=logstat");
+
+				Assert.Equal("Germany", Assert.Single(LP.CountriesList).Country);
+				Assert.Equal("Firefox", Assert.Single(LP.UserAgentsList).UserAgent);
+				Assert.Equal("Windows 10/11", Assert.Single(LP.OperatingSystemsList).OSName);
+				Assert.Equal("Bing", Assert.Single(LP.SearchEnginesList).Referrer);
+			}
+		}
+	}
+}
