@@ -40,6 +40,38 @@ namespace HttpLogStat.Tests
 		}
 
 		[Fact]
+		public void AgentsReferrersAndHostsOfALogGetTheirNamesFromData()
+		{
+			using (TestFolder Folder = new TestFolder())
+			{
+				StartWithShippedData(Folder);
+				Folder.Write("access.log",
+					"53.1.2.3 - - [10/Mar/2024:10:00:00 +0000] \"GET /index.html HTTP/1.1\" 200 1000 \"https://www.google.de/search?q=http+logstat&hl=de\" \"Mozilla/5.0 (Windows NT 10.0; Win64; x64; rv:128.0) Gecko/20100101 Firefox/128.0\"\n" +
+					"17.5.6.7 - - [10/Mar/2024:10:05:00 +0000] \"GET /index.html HTTP/1.1\" 200 1000 \"https://duckduckgo.com/?q=log%20statistik\" \"Mozilla/5.0 (Macintosh; Intel Mac OS X 10_15_7) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/124.0.0.0 Safari/537.36\"\n" +
+					"133.5.6.7 - - [10/Mar/2024:10:10:00 +0000] \"GET /robots.txt HTTP/1.1\" 200 100 \"-\" \"Mozilla/5.0 (compatible; Googlebot/2.1; +http://www.google.com/bot.html)\"\n");
+
+				LogProcessor LP = new LogProcessor();
+				LP.Profile = new HlpMain.CProfile();
+				LP.UserDefFormat = null;
+				LP.IsSingleFile = true;
+				LP.Clear();
+				LP.InitializeProfile();
+				Assert.Equal(0, LP.AddLogFile(Folder.File("access.log")));
+				Assert.Equal(0, LP.UpdateStatistics());
+
+				Assert.Equal(new[] { "Chrome/Google/B", "Firefox/Mozilla/B", "Googlebot/Google/S" },
+					LP.UserAgentsList.Select(x => x.UserAgent + "/" + x.AgentCategory + "/" + x.AgentType).OrderBy(x => x));
+				Assert.Equal(new[] { "Apple/macOS", LP.DefaultValues.UnknownOperatingSystemCategory + "/" + LP.DefaultValues.UnknownOperatingSystemName, "Windows/Windows 10/11" },
+					LP.OperatingSystemsList.Select(x => x.OSType + "/" + x.OSName).OrderBy(x => x));
+				Assert.Equal(new[] { "DuckDuckGo", "Google" }, LP.SearchEnginesList.Select(x => x.Referrer).OrderBy(x => x));
+				Assert.Equal(new[] { "http logstat", "log statistik" }, LP.SearchQueriesList.Select(x => x.SearchTerm).OrderBy(x => x));
+				Assert.Empty(LP.ReferrersList);
+				Assert.Equal(new[] { "de/Deutschland", "jp/Japan", "us/Vereinigte Staaten" },
+					LP.CountriesList.Select(x => x.TLD + "/" + x.Country).OrderBy(x => x));
+			}
+		}
+
+		[Fact]
 		public void UnknownAgentSystemReferrerAndHostTakeTheUnknownDefaults()
 		{
 			using (TestFolder Folder = new TestFolder())
