@@ -460,7 +460,9 @@ namespace HttpLogStat
                 if (CNT >= MAXi)
                     break;
 
-                if (!HIDEunsuccess || this.UserAgentCategoriesList[i].HitsOk != 0)
+                // Only crawler categories belong in this table, as in the category table above.
+                if (this.UserAgentCategoriesList[i].AgentType == 'S' &&
+                    (!HIDEunsuccess || this.UserAgentCategoriesList[i].HitsOk != 0))
                 {
                     // CNT is raised before the crawlers are looked at. A category that ends up
                     // with no crawler shown still uses up a number and a slot but writes no title
