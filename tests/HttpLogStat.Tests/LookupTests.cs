@@ -59,8 +59,11 @@ namespace HttpLogStat.Tests
 				Assert.Equal(0, LP.AddLogFile(Folder.File("access.log")));
 				Assert.Equal(0, LP.UpdateStatistics());
 
-				Assert.Equal(new[] { "Chrome/Google/B", "Firefox/Mozilla/B", "Googlebot/Google/S" },
+				Assert.Equal(new[] { "Chrome/Blink/B", "Firefox/Gecko/B", "Googlebot/Google/S" },
 					LP.UserAgentsList.Select(x => x.UserAgent + "/" + x.AgentCategory + "/" + x.AgentType).OrderBy(x => x));
+				// A category is a spider or a browser category, so the two share no category name.
+				Assert.Equal(new[] { "Blink/B", "Gecko/B", "Google/S" },
+					LP.UserAgentCategoriesList.Select(x => x.AgentCategory + "/" + x.AgentType).OrderBy(x => x));
 				Assert.Equal(new[] { "Apple/macOS", LP.DefaultValues.UnknownOperatingSystemCategory + "/" + LP.DefaultValues.UnknownOperatingSystemName, "Windows/Windows 10/11" },
 					LP.OperatingSystemsList.Select(x => x.OSType + "/" + x.OSName).OrderBy(x => x));
 				Assert.Equal(new[] { "DuckDuckGo", "Google" }, LP.SearchEnginesList.Select(x => x.Referrer).OrderBy(x => x));
