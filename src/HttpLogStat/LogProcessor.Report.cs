@@ -66,51 +66,70 @@ namespace HttpLogStat
 
 			SB.Append(XML.GetValueString("Page.Header", ""));
 
-			if (Output.FileReferrers)
+			if (Output.Overview)
 			{
-				if (Output.FileReferrers_Websites)
-				{
-					CreateReportOutput_FileReferrerWebsites(ref XML, ref CFG, ref SB);
-				}
-
-				if (Output.FileReferrers_Downloads)
-				{
-					CreateReportOutput_FileReferrerDownloads(ref XML, ref CFG, ref SB);
-				}
+				if (Output.Overview_Overview) CreateReportOutput_Overview(ref XML, ref CFG, ref SB);
+				if (Output.Overview_StatusCodes) CreateReportOutput_StatusCodes(ref XML, ref CFG, ref SB);
+				if (Output.Overview_StatusCodeHits) CreateReportOutput_StatusCodeHits(ref XML, ref CFG, ref SB);
+				if (Output.Overview_RequestedDataSize) CreateReportOutput_RequestedDataSize(ref XML, ref CFG, ref SB);
 			}
-
-			f.Invoke(3 /* = Update progress */, 40);
-			if (priv_CancelProcessing)
+			if (ReportStepCancelled(5))
 			{
 				return -9;
 			}
 
-			if (Output.Browsers && Output.Browsers_Browsers)
+			if (Output.DateTimes)
 			{
-				CreateReportOutput_Browsers(ref XML, ref CFG, ref SB);
+				if (Output.DateTimes_Hours) CreateReportOutput_Hours(ref XML, ref CFG, ref SB);
+				if (Output.DateTimes_HourHits) CreateReportOutput_HourHits(ref XML, ref CFG, ref SB);
+				if (Output.DateTimes_Weekdays) CreateReportOutput_Weekdays(ref XML, ref CFG, ref SB);
+				if (Output.DateTimes_WeekdayHits) CreateReportOutput_WeekdayHits(ref XML, ref CFG, ref SB);
+				if (Output.DateTimes_Dates) CreateReportOutput_Dates(ref XML, ref CFG, ref SB);
+				if (Output.DateTimes_DateHits) CreateReportOutput_DateHits(ref XML, ref CFG, ref SB);
+				if (Output.DateTimes_Months) CreateReportOutput_Months(ref XML, ref CFG, ref SB);
+				if (Output.DateTimes_MonthHits) CreateReportOutput_MonthHits(ref XML, ref CFG, ref SB);
+			}
+			if (ReportStepCancelled(10))
+			{
+				return -9;
 			}
 
-			f.Invoke(3 /* = Update progress */, 60);
-			if (priv_CancelProcessing)
+			if (Output.FileReferrers)
+			{
+				if (Output.FileReferrers_Websites) CreateReportOutput_FileReferrerWebsites(ref XML, ref CFG, ref SB);
+				if (Output.FileReferrers_Downloads) CreateReportOutput_FileReferrerDownloads(ref XML, ref CFG, ref SB);
+			}
+			if (ReportStepCancelled(40))
+			{
+				return -9;
+			}
+
+			if (Output.Browsers)
+			{
+				if (Output.Browsers_Browsers) CreateReportOutput_Browsers(ref XML, ref CFG, ref SB);
+			}
+			if (ReportStepCancelled(70))
 			{
 				return -9;
 			}
 
 			if (Output.Spiders)
 			{
-				if (Output.Spiders_Categories)
-				{
-					CreateReportOutput_SpiderCategories(ref XML, ref CFG, ref SB);
-				}
-
-				if (Output.Spiders_CategorySpiders)
-				{
-					CreateReportOutput_SpiderCategorySpiders(ref XML, ref CFG, ref SB);
-				}
+				if (Output.Spiders_Categories) CreateReportOutput_SpiderCategories(ref XML, ref CFG, ref SB);
+				if (Output.Spiders_CategorySpiders) CreateReportOutput_SpiderCategorySpiders(ref XML, ref CFG, ref SB);
+			}
+			if (ReportStepCancelled(80))
+			{
+				return -9;
 			}
 
-			f.Invoke(3 /* = Update progress */, 90);
-			if (priv_CancelProcessing)
+			if (Output.Errors)
+			{
+				if (Output.Errors_Overview) CreateReportOutput_Errors(ref XML, ref CFG, ref SB);
+				if (Output.Errors_Files) CreateReportOutput_ErrorFiles(ref XML, ref CFG, ref SB);
+				if (Output.Errors_FileRefs) CreateReportOutput_ErrorFileRefs(ref XML, ref CFG, ref SB);
+			}
+			if (ReportStepCancelled(90))
 			{
 				return -9;
 			}

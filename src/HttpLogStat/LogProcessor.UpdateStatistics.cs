@@ -542,12 +542,11 @@ namespace HttpLogStat
                     ExtsListSort("HITSTOTAL", true);
                 }
 
-                // DatesList is filled only when date output is enabled. With it disabled, whatever
-                // the list held before is counted here.
-                Overview.DaysCount = DatesList.Count;
+                // The days come from htDates, which the log reader fills whether or not date
+                // output is enabled (DatesList is built only when it is).
+                Overview.DaysCount = htDates.Count;
                 // The day count is at least 1 so that per-day averages never divide by zero when
-                // no dates were collected or date output is off. In that case DatesList was never
-                // filled and its count is 0.
+                // no dates were collected.
                 if (Overview.DaysCount < 1)
                 {
                     Overview.DaysCount = 1;

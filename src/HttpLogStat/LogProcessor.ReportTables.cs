@@ -1,0 +1,340 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Web;
+
+namespace HttpLogStat
+{
+	/// <summary>
+	/// The report tables beside the five first writers. Each writer names its table, its list and
+	/// its total and fills its own placeholders; the shared row code below does the rest in the
+	/// way of the browser and file referrer tables.
+	/// </summary>
+	internal partial class LogProcessor
+	{
+		/// <summary>
+		/// Fills the counter placeholders of one row from X: %INDEX%, the hits by kind and the bytes,
+		/// plain, with grouped thousands (F) and per day, and the row's share of the table's hits.
+		/// Each placeholder is closed by its own '%', so %HITSTOTAL% does not touch %HITSTOTALF%.
+		/// </summary>
+		private string ReplaceReportCounters(string T, CCounterItem X, double HT2P, int iIndex)
+		{
+			string[] Names = { "HITSTOTAL", "HITSOK", "HITSPARTIAL", "HITSCACHED", "HITSREDIR", "HITSERROR" };
+			long[] Values = { X.HitsTotal, X.HitsOk, X.HitsPartial, X.HitsCached, X.HitsRedir, X.HitsError };
+
+			T = T.Replace("%INDEX%", iIndex.ToString());
+			T = T.Replace("%INDEXF%", iIndex.ToString("#,##0"));
+
+			for (int i = 0; i < Names.Length; i++)
+			{
+				T = T.Replace("%" + Names[i] + "%", Values[i].ToString());
+				T = T.Replace("%" + Names[i] + "F%", Values[i].ToString("#,##0"));
+				T = T.Replace("%" + Names[i] + "PERDAY%", (Values[i] / Overview.DaysCount).ToString());
+				T = T.Replace("%" + Names[i] + "PERDAYF%", (Values[i] / Overview.DaysCount).ToString("#,##0"));
+			}
+
+			// Kilobytes are whole numbers, megabytes and gigabytes keep one decimal.
+			T = T.Replace("%BYTESSENT%", X.BytesSent.ToString());
+			T = T.Replace("%BYTESSENTB%", X.BytesSent.ToString("#,##0"));
+			T = T.Replace("%BYTESSENTKB%", (X.BytesSent / 1024L).ToString("#,##0"));
+			T = T.Replace("%BYTESSENTMB%", (X.BytesSent / 1048576.0).ToString("#,##0.0"));
+			T = T.Replace("%BYTESSENTGB%", (X.BytesSent / 1073741824.0).ToString("#,##0.0"));
+			T = T.Replace("%BYTESSENTPERDAY%", (X.BytesSent / Overview.DaysCount).ToString());
+			T = T.Replace("%BYTESSENTPERDAYB%", (X.BytesSent / Overview.DaysCount).ToString("#,##0"));
+			T = T.Replace("%BYTESSENTPERDAYKB%", (X.BytesSent / Overview.DaysCountKB).ToString("#,##0"));
+			T = T.Replace("%BYTESSENTPERDAYMB%", (X.BytesSent / Overview.DaysCountMB).ToString("#,##0.0"));
+			T = T.Replace("%BYTESSENTPERDAYGB%", (X.BytesSent / Overview.DaysCountGB).ToString("#,##0.0"));
+
+			return T.Replace("%HITSTOTALPERCENTF%", (HT2P * X.HitsTotal).ToString("#,##0.00"));
+		}
+
+		/// <summary>
+		/// A table's row limit: the template's value, capped at the internal maximum; below 1 the
+		/// profile's value.
+		/// </summary>
+		private static int GetReportMaxListCount(XmlAppSettings CFG, string sKey, int iProfileValue, int iInternalMax)
+		{
+			int iMax = CFG.GetValueInt(sKey, iProfileValue);
+			if (iMax > iInternalMax)
+			{
+				iMax = iInternalMax;
+			}
+			if (iMax < 1)
+			{
+				iMax = iProfileValue;
+			}
+			return iMax;
+		}
+
+		/// <summary>
+		/// Writes a one-level table: Table.&lt;sTable&gt;.Headline, the shared Table.Header, Title,
+		/// up to MaxListCount rows taking Item1 and Item2 in turn, Total and the shared Table.Footer.
+		/// Rows without successful hits are skipped when HideNoSuccess is set (only where bCanHide).
+		/// Percentages and the total row come from Total. When a row template holds "BARWIDTH%",
+		/// the row with the most hits gets a bar of MaxBarWidth and the others their share of it,
+		/// at least 1. Fields fills the row's own placeholders, after the counters, so a name from
+		/// the log is never taken for a placeholder.
+		/// </summary>
+		private void CreateReportOutput_Table<T>(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB,
+			string sTable, List<T> Items, CCounterItem Total, bool bCanHide, Func<string, T, string> Fields) where T : CCounterItem
+		{
+			string sKey = "Table." + sTable + ".";
+			string sTitle = XML.GetValueString(sKey + "Title", "");
+			string sItem1 = XML.GetValueString(sKey + "Item1", "");
+			string sItem2 = XML.GetValueString(sKey + "Item2", "");
+			string sTotal = XML.GetValueString(sKey + "Total", "");
+
+			SB.Append(XML.GetValueString(sKey + "Headline", ""));
+			SB.Append(XML.GetValueString("Table.Header", ""));
+
+			int iMaxItems = GetReportMaxListCount(CFG, sKey + "MaxListCount", priv_Profile.Report.MaxTableItems, HlpMain.Settings.Internal.MaxTableItems);
+			bool bHide = bCanHide && CFG.GetValueBool(sKey + "HideNoSuccess", priv_Profile.Report.HideNotOkItems);
+			double HT2P = (Total.HitsTotal > 0) ? 100d / Total.HitsTotal : 0;
+
+			bool bBars = sItem1.Contains("BARWIDTH%") || sItem2.Contains("BARWIDTH%");
+			int iMaxBarWidth = 0;
+			long lMaxHits = 0;
+			if (bBars)
+			{
+				iMaxBarWidth = CFG.GetValueInt(sKey + "MaxBarWidth", priv_Profile.Report.MaxBarWidth);
+				foreach (T X in Items)
+				{
+					lMaxHits = Math.Max(lMaxHits, X.HitsTotal);
+				}
+				sTitle = sTitle.Replace("%MAXBARWIDTH%", iMaxBarWidth.ToString("#0"));
+				sTotal = sTotal.Replace("%MAXBARWIDTH%", iMaxBarWidth.ToString("#0"));
+			}
+
+			SB.Append(sTitle);
+
+			int iCount = 0;
+			foreach (T X in Items)
+			{
+				if (iCount >= iMaxItems)
+				{
+					break;
+				}
+				if (bHide && X.HitsOk == 0)
+				{
+					continue;
+				}
+
+				iCount++;
+				string sRow = ReplaceReportCounters((iCount % 2 == 1) ? sItem1 : sItem2, X, HT2P, iCount);
+				if (bBars)
+				{
+					double dWidth = (lMaxHits > 0) ? (double)iMaxBarWidth * X.HitsTotal / lMaxHits : HT2P * X.HitsTotal;
+					sRow = sRow.Replace("%HITSTOTALBARWIDTH%", Math.Max(dWidth, 1).ToString("0"));
+				}
+				SB.Append(Fields(sRow, X));
+			}
+
+			SB.Append(ReplaceReportCounters(sTotal, Total, HT2P, iCount));
+			SB.Append(XML.GetValueString("Table.Footer", ""));
+		}
+
+		/// <summary>
+		/// Writes a two-level table in the way of the file referrer and spider category tables: for
+		/// each upper row (up to &lt;sItems&gt;.MaxListCount) its title row sItemTitle, then up to
+		/// &lt;sSubItems&gt;.MaxListCount of the SubItems that IsSubItem gives it, numbered from 1 and
+		/// taking Item1 and Item2 in turn. Each level has its own HideNoSuccess. An upper row takes
+		/// its number even when none of its rows is shown, and then writes no title. Both levels
+		/// show their share of Total. There are no bars and no total row.
+		/// </summary>
+		private void CreateReportOutput_SubTable<T, TSub>(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB,
+			string sTable, string sItems, string sSubItems, string sItemTitle, List<T> Items, List<TSub> SubItems,
+			Func<T, TSub, bool> IsSubItem, CCounterItem Total, Func<string, T, string> Fields, Func<string, TSub, string> SubFields)
+			where T : CCounterItem where TSub : CCounterItem
+		{
+			string sKey = "Table." + sTable + ".";
+			string sTitle = XML.GetValueString(sKey + sItemTitle, "");
+			string sItem1 = XML.GetValueString(sKey + "Item1", "");
+			string sItem2 = XML.GetValueString(sKey + "Item2", "");
+
+			SB.Append(XML.GetValueString(sKey + "Headline", ""));
+			SB.Append(XML.GetValueString("Table.Header", ""));
+			SB.Append(XML.GetValueString(sKey + "Title", ""));
+
+			int iMaxItems = GetReportMaxListCount(CFG, sKey + sItems + ".MaxListCount", priv_Profile.Report.MaxTableItems, HlpMain.Settings.Internal.MaxTableItems);
+			int iMaxSubItems = GetReportMaxListCount(CFG, sKey + sSubItems + ".MaxListCount", priv_Profile.Report.MaxSubTableItems, HlpMain.Settings.Internal.MaxSubTableItems);
+			bool bHide = CFG.GetValueBool(sKey + sItems + ".HideNoSuccess", priv_Profile.Report.HideNotOkItems);
+			bool bHideSub = CFG.GetValueBool(sKey + sSubItems + ".HideNoSuccess", priv_Profile.Report.HideNotOkItems);
+			double HT2P = (Total.HitsTotal > 0) ? 100d / Total.HitsTotal : 0;
+
+			int iCount = 0;
+			foreach (T X in Items)
+			{
+				if (iCount >= iMaxItems)
+				{
+					break;
+				}
+				if (bHide && X.HitsOk == 0)
+				{
+					continue;
+				}
+
+				iCount++;
+				int iSubCount = 0;
+				foreach (TSub Y in SubItems)
+				{
+					if (iSubCount >= iMaxSubItems)
+					{
+						break;
+					}
+					if ((bHideSub && Y.HitsOk == 0) || !IsSubItem(X, Y))
+					{
+						continue;
+					}
+
+					iSubCount++;
+					if (iSubCount == 1)
+					{
+						SB.Append(Fields(ReplaceReportCounters(sTitle, X, HT2P, iCount), X));
+					}
+					SB.Append(SubFields(ReplaceReportCounters((iSubCount % 2 == 1) ? sItem1 : sItem2, Y, HT2P, iSubCount), Y));
+				}
+			}
+
+			SB.Append(XML.GetValueString("Table.Footer", ""));
+		}
+
+		/// <summary>
+		/// True when processing was cancelled; reports the progress first.
+		/// </summary>
+		private bool ReportStepCancelled(int iProgress)
+		{
+			f.Invoke(3 /* = Update progress */, iProgress);
+			return priv_CancelProcessing;
+		}
+
+		/// <summary>
+		/// The error total: UpdateStatistics counts the error hits of TotalErrors as HitsError.
+		/// </summary>
+		private CCounterItem GetReportErrorsTotal()
+		{
+			CCounterItem Total = new CCounterItem();
+			Total.HitsTotal = Overview.TotalErrors.HitsError;
+			Total.HitsError = Overview.TotalErrors.HitsError;
+			Total.BytesSent = Overview.TotalErrors.BytesSent;
+			return Total;
+		}
+
+		//====== Overview ======
+
+		/// <summary>
+		/// One row of the whole log: the counters, %DAYSCOUNT% and the first and last date and time
+		/// (%FIRSTDATE%, %LASTDATE%) in the short format of the user's culture.
+		/// </summary>
+		private void CreateReportOutput_Overview(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "Overview", new List<COverview> { Overview }, Overview, false,
+				(T, X) => T.Replace("%DAYSCOUNT%", X.DaysCount.ToString()).Replace("%FIRSTDATE%", X.LogFirstDateTime.ToString("g")).Replace("%LASTDATE%", X.LogLastDateTime.ToString("g")));
+		}
+
+		private void CreateReportOutput_StatusCodes(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "StatusCodes", StatusCodesList, Overview.TotalStatusCodes, false,
+				(T, X) => T.Replace("%STATUSCODE%", X.StatusCode.ToString()));
+		}
+
+		private void CreateReportOutput_StatusCodeHits(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "StatusCodeHits", StatusCodeHitsList, Overview.TotalStatusCodes, false,
+				(T, X) => T.Replace("%STATUSCODE%", X.StatusCode.ToString()));
+		}
+
+		/// <summary>
+		/// One row: the bytes of the whole log, in all, per day and in B/KB/MB/GB.
+		/// </summary>
+		private void CreateReportOutput_RequestedDataSize(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "RequestedDataSize", new List<COverview> { Overview }, Overview, false,
+				(T, X) => T);
+		}
+
+		//====== Dates and times ======
+
+		private void CreateReportOutput_Hours(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "Hours", HoursList, Overview, true,
+				(T, X) => T.Replace("%HOUR%", X.Hour.ToString("00")));
+		}
+
+		private void CreateReportOutput_HourHits(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "HourHits", HourHitsList, Overview, true,
+				(T, X) => T.Replace("%HOUR%", X.Hour.ToString("00")));
+		}
+
+		private void CreateReportOutput_Weekdays(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "Weekdays", WeekdaysList, Overview, true,
+				(T, X) => T.Replace("%WEEKDAY%", HttpUtility.HtmlEncode(priv_DefaultValues.WeekdayNames[X.Weekday])));
+		}
+
+		private void CreateReportOutput_WeekdayHits(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "WeekdayHits", WeekdayHitsList, Overview, true,
+				(T, X) => T.Replace("%WEEKDAY%", HttpUtility.HtmlEncode(priv_DefaultValues.WeekdayNames[X.Weekday])));
+		}
+
+		/// <summary>
+		/// %DATE% in the short date format of the user's culture, %WEEKDAY% its weekday's name.
+		/// </summary>
+		private string ReplaceReportDate(string T, DateTime Date)
+		{
+			return T.Replace("%DATE%", Date.ToShortDateString()).Replace("%WEEKDAY%", HttpUtility.HtmlEncode(priv_DefaultValues.WeekdayNames[(int)Date.DayOfWeek]));
+		}
+
+		private void CreateReportOutput_Dates(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "Dates", DatesList, Overview, true,
+				(T, X) => ReplaceReportDate(T, X.Date));
+		}
+
+		private void CreateReportOutput_DateHits(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "DateHits", DateHitsList, Overview, true,
+				(T, X) => ReplaceReportDate(T, X.Date));
+		}
+
+		private void CreateReportOutput_Months(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "Months", MonthsList, Overview, true,
+				(T, X) => T.Replace("%MONTH%", HttpUtility.HtmlEncode(priv_DefaultValues.MonthNames[X.Month - 1])));
+		}
+
+		private void CreateReportOutput_MonthHits(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "MonthHits", MonthHitsList, Overview, true,
+				(T, X) => T.Replace("%MONTH%", HttpUtility.HtmlEncode(priv_DefaultValues.MonthNames[X.Month - 1])));
+		}
+
+		//====== Errors ======
+
+		/// <summary>
+		/// The error tables show every row: an error has no successful hits, so HideNoSuccess does
+		/// not apply. Percentages are shares of all error hits.
+		/// </summary>
+		private void CreateReportOutput_Errors(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "Errors", ErrorsList, GetReportErrorsTotal(), false,
+				(T, X) => T.Replace("%STATUSCODE%", X.StatusCode.ToString()));
+		}
+
+		private string ReplaceReportErrorFile(string T, CErrorFilesItem X)
+		{
+			return T.Replace("%STATUSCODE%", X.StatusCode.ToString()).Replace("%FILENAME%", HttpUtility.HtmlEncode(X.FileName)).Replace("%REFERRER%", HttpUtility.HtmlEncode(X.Referrer));
+		}
+
+		private void CreateReportOutput_ErrorFiles(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "ErrorFiles", ErrorFilesList, GetReportErrorsTotal(), false, ReplaceReportErrorFile);
+		}
+
+		private void CreateReportOutput_ErrorFileRefs(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "ErrorFileRefs", ErrorFileRefsList, GetReportErrorsTotal(), false, ReplaceReportErrorFile);
+		}
+	}
+}
