@@ -94,10 +94,53 @@ namespace HttpLogStat
 				return -9;
 			}
 
+			if (Output.Pages)
+			{
+				if (Output.Pages_Websites) CreateReportOutput_Websites(ref XML, ref CFG, ref SB);
+				if (Output.Pages_Downloads) CreateReportOutput_Downloads(ref XML, ref CFG, ref SB);
+				if (Output.Pages_Images) CreateReportOutput_Images(ref XML, ref CFG, ref SB);
+				if (Output.Pages_MiscFiles) CreateReportOutput_MiscFiles(ref XML, ref CFG, ref SB);
+				if (Output.Pages_Folders) CreateReportOutput_Folders(ref XML, ref CFG, ref SB);
+				if (Output.Pages_FileTypes) CreateReportOutput_FileTypes(ref XML, ref CFG, ref SB);
+			}
+			if (ReportStepCancelled(20))
+			{
+				return -9;
+			}
+
+			if (Output.EntryPages)
+			{
+				if (Output.EntryPages_Websites) CreateReportOutput_EntryPageWebsites(ref XML, ref CFG, ref SB);
+				if (Output.EntryPages_Downloads) CreateReportOutput_EntryPageDownloads(ref XML, ref CFG, ref SB);
+				if (Output.EntryPages_Images) CreateReportOutput_EntryPageImages(ref XML, ref CFG, ref SB);
+				if (Output.EntryPages_MiscFiles) CreateReportOutput_EntryPageMiscFiles(ref XML, ref CFG, ref SB);
+			}
+			if (ReportStepCancelled(25))
+			{
+				return -9;
+			}
+
 			if (Output.FileReferrers)
 			{
 				if (Output.FileReferrers_Websites) CreateReportOutput_FileReferrerWebsites(ref XML, ref CFG, ref SB);
 				if (Output.FileReferrers_Downloads) CreateReportOutput_FileReferrerDownloads(ref XML, ref CFG, ref SB);
+				if (Output.FileReferrers_Images) CreateReportOutput_FileReferrerImages(ref XML, ref CFG, ref SB);
+				if (Output.FileReferrers_MiscFiles) CreateReportOutput_FileReferrerMiscFiles(ref XML, ref CFG, ref SB);
+			}
+			if (ReportStepCancelled(30))
+			{
+				return -9;
+			}
+
+			if (Output.Requests)
+			{
+				if (Output.Requests_HeadRequests) CreateReportOutput_HeadRequests(ref XML, ref CFG, ref SB);
+				if (Output.Requests_GetFiles) CreateReportOutput_GetFiles(ref XML, ref CFG, ref SB);
+				if (Output.Requests_GetFileRequests) CreateReportOutput_GetFileRequests(ref XML, ref CFG, ref SB);
+				if (Output.Requests_GetRequests) CreateReportOutput_GetRequests(ref XML, ref CFG, ref SB);
+				if (Output.Requests_PostFiles) CreateReportOutput_PostFiles(ref XML, ref CFG, ref SB);
+				if (Output.Requests_PostFileRequests) CreateReportOutput_PostFileRequests(ref XML, ref CFG, ref SB);
+				if (Output.Requests_PostRequests) CreateReportOutput_PostRequests(ref XML, ref CFG, ref SB);
 			}
 			if (ReportStepCancelled(40))
 			{

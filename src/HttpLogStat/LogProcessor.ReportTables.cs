@@ -219,6 +219,22 @@ namespace HttpLogStat
 			return Total;
 		}
 
+		/// <summary>
+		/// %FILENAME% and %FILENAMEFORMAT%, the name with its description through FileDescFormat
+		/// (%D the description, %F the file) when ShowFileDesc is set and it has one.
+		/// </summary>
+		private string ReplaceReportFileName(string T, string sFileName)
+		{
+			string sFileFormat = HttpUtility.HtmlEncode(sFileName);
+			string sFileDesc = priv_Profile.Report.ShowFileDesc ? GetFileDesc(sFileName) : "";
+			if (sFileDesc != "")
+			{
+				sFileFormat = Fnc.MultiReplace(priv_Profile.Report.FileDescFormat,
+					new Dictionary<string, string> { { "%D", HttpUtility.HtmlEncode(sFileDesc) }, { "%F", sFileFormat } });
+			}
+			return T.Replace("%FILENAMEFORMAT%", sFileFormat).Replace("%FILENAME%", HttpUtility.HtmlEncode(sFileName));
+		}
+
 		//====== Overview ======
 
 		/// <summary>
@@ -308,6 +324,162 @@ namespace HttpLogStat
 		{
 			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "MonthHits", MonthHitsList, Overview, true,
 				(T, X) => T.Replace("%MONTH%", HttpUtility.HtmlEncode(priv_DefaultValues.MonthNames[X.Month - 1])));
+		}
+
+		//====== Pages ======
+
+		private void CreateReportOutput_Websites(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "Websites", FilesList.FindAll(X => X.FileType == EFileType.Website), Overview.TotalWebsites, true,
+				(T, X) => ReplaceReportFileName(T, X.FileName));
+		}
+
+		private void CreateReportOutput_Downloads(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "Downloads", DownloadsList, Overview.TotalDownloads, true,
+				(T, X) => ReplaceReportFileName(T, X.FileName));
+		}
+
+		private void CreateReportOutput_Images(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "Images", FilesList.FindAll(X => X.FileType == EFileType.Image), Overview.TotalImages, true,
+				(T, X) => ReplaceReportFileName(T, X.FileName));
+		}
+
+		/// <summary>
+		/// The files of none of the profile's extension lists.
+		/// </summary>
+		private void CreateReportOutput_MiscFiles(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "MiscFiles", FilesList.FindAll(X => X.FileType == EFileType.Unknown), Overview.TotalMiscFiles, true,
+				(T, X) => ReplaceReportFileName(T, X.FileName));
+		}
+
+		/// <summary>
+		/// The folders, %FOLDER%, with the hits of their files.
+		/// </summary>
+		private void CreateReportOutput_Folders(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "Folders", DirsList, Overview, true,
+				(T, X) => T.Replace("%FOLDER%", HttpUtility.HtmlEncode(X.FileName)));
+		}
+
+		/// <summary>
+		/// The file extensions, %FILEEXT%, with the hits of their files.
+		/// </summary>
+		private void CreateReportOutput_FileTypes(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "FileTypes", ExtsList, Overview, true,
+				(T, X) => T.Replace("%FILEEXT%", HttpUtility.HtmlEncode(X.FileName)));
+		}
+
+		//====== Entry pages: the files reached from other sites ======
+
+		private void CreateReportOutput_EntryPages(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB, string sTable, EFileType FileType, COverviewTotal Total)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, sTable, FileReferrerFilesList.FindAll(X => X.FileType == FileType), Total, true,
+				(T, X) => ReplaceReportFileName(T, X.FileName));
+		}
+
+		private void CreateReportOutput_EntryPageWebsites(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_EntryPages(ref XML, ref CFG, ref SB, "EntryPageWebsites", EFileType.Website, Overview.TotalFileReferrerWebsites);
+		}
+
+		private void CreateReportOutput_EntryPageDownloads(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_EntryPages(ref XML, ref CFG, ref SB, "EntryPageDownloads", EFileType.Download, Overview.TotalFileReferrerDownloads);
+		}
+
+		private void CreateReportOutput_EntryPageImages(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_EntryPages(ref XML, ref CFG, ref SB, "EntryPageImages", EFileType.Image, Overview.TotalFileReferrerImages);
+		}
+
+		private void CreateReportOutput_EntryPageMiscFiles(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_EntryPages(ref XML, ref CFG, ref SB, "EntryPageMiscFiles", EFileType.Unknown, Overview.TotalFileReferrerMiscFiles);
+		}
+
+		//====== File referrers ======
+
+		/// <summary>
+		/// %REFERRER% and its site, %REFERRERSITE%.
+		/// </summary>
+		private static string ReplaceReportReferrer(string T, string sReferrer)
+		{
+			return T.Replace("%REFERRERSITE%", HttpUtility.HtmlEncode(Fnc.ExtractHostName(sReferrer, true))).Replace("%REFERRER%", HttpUtility.HtmlEncode(sReferrer));
+		}
+
+		/// <summary>
+		/// The files of one type with their referring pages, in the keys of the Website and
+		/// Download tables (Files, FileReferrers, FileTitle).
+		/// </summary>
+		private void CreateReportOutput_FileReferrers(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB, string sTable, EFileType FileType, COverviewTotal Total)
+		{
+			CreateReportOutput_SubTable(ref XML, ref CFG, ref SB, sTable, "Files", "FileReferrers", "FileTitle",
+				FileReferrerFilesList.FindAll(X => X.FileType == FileType), FileReferrersList, (X, Y) => Y.FileName == X.FileName, Total,
+				(T, X) => ReplaceReportFileName(T, X.FileName), (T, Y) => ReplaceReportReferrer(T, Y.Referrer));
+		}
+
+		private void CreateReportOutput_FileReferrerImages(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_FileReferrers(ref XML, ref CFG, ref SB, "FileReferrerImages", EFileType.Image, Overview.TotalFileReferrerImages);
+		}
+
+		private void CreateReportOutput_FileReferrerMiscFiles(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_FileReferrers(ref XML, ref CFG, ref SB, "FileReferrerMiscFiles", EFileType.Unknown, Overview.TotalFileReferrerMiscFiles);
+		}
+
+		//====== Requests ======
+
+		/// <summary>
+		/// %FILENAME% and its parameters, %FILEPARAMS%.
+		/// </summary>
+		private static string ReplaceReportRequest(string T, CRequestItem X)
+		{
+			return T.Replace("%FILENAME%", HttpUtility.HtmlEncode(X.FileName)).Replace("%FILEPARAMS%", HttpUtility.HtmlEncode(X.FileParams));
+		}
+
+		private void CreateReportOutput_HeadRequests(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "HeadRequests", RequestsHeadList, Overview.TotalRequestsHead, true, ReplaceReportRequest);
+		}
+
+		private void CreateReportOutput_GetFiles(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "GetFiles", RequestFilesGetList, Overview.TotalRequestFilesGet, true, ReplaceReportRequest);
+		}
+
+		private void CreateReportOutput_GetRequests(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "GetRequests", RequestsGetList, Overview.TotalRequestsGet, true, ReplaceReportRequest);
+		}
+
+		/// <summary>
+		/// Each file (FileTitle) with its requests (Files, Requests).
+		/// </summary>
+		private void CreateReportOutput_GetFileRequests(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_SubTable(ref XML, ref CFG, ref SB, "GetFileRequests", "Files", "Requests", "FileTitle",
+				RequestFilesGetList, RequestsGetList, (X, Y) => Y.FileName == X.FileName, Overview.TotalRequestFilesGet, ReplaceReportRequest, ReplaceReportRequest);
+		}
+
+		private void CreateReportOutput_PostFiles(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "PostFiles", RequestFilesPostList, Overview.TotalRequestFilesPost, true, ReplaceReportRequest);
+		}
+
+		private void CreateReportOutput_PostRequests(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "PostRequests", RequestsPostList, Overview.TotalRequestsPost, true, ReplaceReportRequest);
+		}
+
+		private void CreateReportOutput_PostFileRequests(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_SubTable(ref XML, ref CFG, ref SB, "PostFileRequests", "Files", "Requests", "FileTitle",
+				RequestFilesPostList, RequestsPostList, (X, Y) => Y.FileName == X.FileName, Overview.TotalRequestFilesPost, ReplaceReportRequest, ReplaceReportRequest);
 		}
 
 		//====== Errors ======
