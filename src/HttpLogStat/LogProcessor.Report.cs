@@ -147,8 +147,60 @@ namespace HttpLogStat
 				return -9;
 			}
 
+			if (Output.Hosts)
+			{
+				if (Output.Hosts_IPs) CreateReportOutput_Hosts(ref XML, ref CFG, ref SB);
+				if (Output.Hosts_IPsBandwidth) CreateReportOutput_HostsBandwidth(ref XML, ref CFG, ref SB);
+				if (Output.Hosts_IPsError) CreateReportOutput_HostsError(ref XML, ref CFG, ref SB);
+				if (Output.Hosts_WatchedHosts) CreateReportOutput_WatchedHosts(ref XML, ref CFG, ref SB);
+				if (Output.Hosts_Countries) CreateReportOutput_Countries(ref XML, ref CFG, ref SB);
+			}
+			if (ReportStepCancelled(50))
+			{
+				return -9;
+			}
+
+			if (Output.Referrers)
+			{
+				if (Output.Referrers_ReferrerSites) CreateReportOutput_ReferrerSites(ref XML, ref CFG, ref SB);
+				if (Output.Referrers_WatchedReferrerSites) CreateReportOutput_WatchedReferrerSites(ref XML, ref CFG, ref SB);
+				if (Output.Referrers_ReferrerSiteReferrers) CreateReportOutput_ReferrerSiteReferrers(ref XML, ref CFG, ref SB);
+				if (Output.Referrers_Referrers) CreateReportOutput_Referrers(ref XML, ref CFG, ref SB);
+				if (Output.Referrers_WatchedReferrerPages) CreateReportOutput_WatchedReferrerPages(ref XML, ref CFG, ref SB);
+			}
+			if (ReportStepCancelled(55))
+			{
+				return -9;
+			}
+
+			if (Output.SearchEngines)
+			{
+				if (Output.SearchEngines_SearchEngines) CreateReportOutput_SearchEngines(ref XML, ref CFG, ref SB);
+				if (Output.SearchEngines_SearchEngineQueries) CreateReportOutput_SearchEngineQueries(ref XML, ref CFG, ref SB);
+				if (Output.SearchEngines_SearchQueries) CreateReportOutput_SearchQueries(ref XML, ref CFG, ref SB);
+				if (Output.SearchEngines_SearchWords) CreateReportOutput_SearchWords(ref XML, ref CFG, ref SB);
+				if (Output.SearchEngines_GoogleLanguages) CreateReportOutput_GoogleLanguages(ref XML, ref CFG, ref SB);
+			}
+			if (ReportStepCancelled(60))
+			{
+				return -9;
+			}
+
+			if (Output.OperatingSystems)
+			{
+				if (Output.OperatingSystems_Categories) CreateReportOutput_OperatingSystemCategories(ref XML, ref CFG, ref SB);
+				if (Output.OperatingSystems_CategorySystems) CreateReportOutput_OperatingSystemCategorySystems(ref XML, ref CFG, ref SB);
+				if (Output.OperatingSystems_OperatingSystems) CreateReportOutput_OperatingSystems(ref XML, ref CFG, ref SB);
+			}
+			if (ReportStepCancelled(65))
+			{
+				return -9;
+			}
+
 			if (Output.Browsers)
 			{
+				if (Output.Browsers_Categories) CreateReportOutput_BrowserCategories(ref XML, ref CFG, ref SB);
+				if (Output.Browsers_CategoryBrowsers) CreateReportOutput_BrowserCategoryBrowsers(ref XML, ref CFG, ref SB);
 				if (Output.Browsers_Browsers) CreateReportOutput_Browsers(ref XML, ref CFG, ref SB);
 			}
 			if (ReportStepCancelled(70))
@@ -160,6 +212,7 @@ namespace HttpLogStat
 			{
 				if (Output.Spiders_Categories) CreateReportOutput_SpiderCategories(ref XML, ref CFG, ref SB);
 				if (Output.Spiders_CategorySpiders) CreateReportOutput_SpiderCategorySpiders(ref XML, ref CFG, ref SB);
+				if (Output.Spiders_Spiders) CreateReportOutput_Spiders(ref XML, ref CFG, ref SB);
 			}
 			if (ReportStepCancelled(80))
 			{

@@ -482,6 +482,210 @@ namespace HttpLogStat
 				RequestFilesPostList, RequestsPostList, (X, Y) => Y.FileName == X.FileName, Overview.TotalRequestFilesPost, ReplaceReportRequest, ReplaceReportRequest);
 		}
 
+		//====== Hosts ======
+
+		/// <summary>
+		/// %HOST%, with Report.ShowHostnames the host through HostDisplayFormat (%I the address,
+		/// %H its name in the DNS cache) when the cache has a name for it, else the address;
+		/// %IPADDRESS%, %HOSTNAME%, %COUNTRY% and %TLD%.
+		/// </summary>
+		private string ReplaceReportHost(string T, CHostItem X)
+		{
+			string sHostName = priv_Profile.Report.ShowHostnames ? DnsResolver.GetHostName((uint)X.IP) : "";
+			string sHost = HttpUtility.HtmlEncode(X.IPAddress);
+			if (sHostName != "")
+			{
+				sHost = Fnc.MultiReplace(priv_Profile.Report.HostDisplayFormat,
+					new Dictionary<string, string> { { "%I", sHost }, { "%H", HttpUtility.HtmlEncode(sHostName) } });
+			}
+			return T.Replace("%HOST%", sHost).Replace("%IPADDRESS%", HttpUtility.HtmlEncode(X.IPAddress)).Replace("%HOSTNAME%", HttpUtility.HtmlEncode(sHostName))
+				.Replace("%COUNTRY%", HttpUtility.HtmlEncode(X.Country)).Replace("%TLD%", HttpUtility.HtmlEncode(X.TLD));
+		}
+
+		private void CreateReportOutput_Hosts(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "Hosts", HostsList, Overview.TotalHosts, true, ReplaceReportHost);
+		}
+
+		private void CreateReportOutput_HostsBandwidth(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "HostsBandwidth", HostsBandwidthList, Overview.TotalHosts, true, ReplaceReportHost);
+		}
+
+		private void CreateReportOutput_HostsError(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "HostsError", HostsErrorList, Overview.TotalHosts, true, ReplaceReportHost);
+		}
+
+		/// <summary>
+		/// The profile's watched hosts under their captions, %CAPTION%.
+		/// </summary>
+		private void CreateReportOutput_WatchedHosts(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "WatchedHosts", WatchedHostsList, Overview.TotalWatchedHosts, true,
+				(T, X) => T.Replace("%CAPTION%", HttpUtility.HtmlEncode(X.Caption)));
+		}
+
+		/// <summary>
+		/// %COUNTRY%, %TLD% and %TLDFILENAME%, the TLD or, for an unknown country, the name that
+		/// DefaultValues.UnknownTLDFileName gives (for a flag image).
+		/// </summary>
+		private void CreateReportOutput_Countries(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "Countries", CountriesList, Overview.TotalHosts, true,
+				(T, X) => T.Replace("%COUNTRY%", HttpUtility.HtmlEncode(X.Country)).Replace("%TLDFILENAME%", HttpUtility.HtmlEncode((X.TLD == priv_DefaultValues.UnknownTLD) ? priv_DefaultValues.UnknownTLDFileName : X.TLD))
+					.Replace("%TLD%", HttpUtility.HtmlEncode(X.TLD)));
+		}
+
+		//====== Referrers ======
+
+		private void CreateReportOutput_ReferrerSites(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "ReferrerSites", ReferrerSitesList, Overview.TotalReferrerSites, true,
+				(T, X) => ReplaceReportReferrer(T, X.Referrer));
+		}
+
+		/// <summary>
+		/// The profile's watched referrer sites and pages under their captions, %CAPTION%.
+		/// </summary>
+		private void CreateReportOutput_WatchedReferrerSites(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "WatchedReferrerSites", WatchedReferrerSitesList, Overview.TotalWatchedReferrerSites, true,
+				(T, X) => T.Replace("%CAPTION%", HttpUtility.HtmlEncode(X.Caption)));
+		}
+
+		/// <summary>
+		/// Each referring site (SiteTitle) with its pages (ReferrerSites, Referrers).
+		/// </summary>
+		private void CreateReportOutput_ReferrerSiteReferrers(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_SubTable(ref XML, ref CFG, ref SB, "ReferrerSiteReferrers", "ReferrerSites", "Referrers", "SiteTitle",
+				ReferrerSitesList, ReferrersList, (X, Y) => Fnc.ExtractHostName(Y.Referrer, true, "http") == X.Referrer, Overview.TotalReferrerSites,
+				(T, X) => ReplaceReportReferrer(T, X.Referrer), (T, Y) => ReplaceReportReferrer(T, Y.Referrer));
+		}
+
+		private void CreateReportOutput_Referrers(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "Referrers", ReferrersList, Overview.TotalReferrers, true,
+				(T, X) => ReplaceReportReferrer(T, X.Referrer));
+		}
+
+		private void CreateReportOutput_WatchedReferrerPages(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "WatchedReferrerPages", WatchedReferrerPagesList, Overview.TotalWatchedReferrerPages, true,
+				(T, X) => T.Replace("%CAPTION%", HttpUtility.HtmlEncode(X.Caption)));
+		}
+
+		//====== Search engines ======
+
+		private static string ReplaceReportSearchEngine(string T, CReferrerItem X)
+		{
+			return T.Replace("%SEARCHENGINE%", HttpUtility.HtmlEncode(X.Referrer));
+		}
+
+		/// <summary>
+		/// %SEARCHTERM%, a query, a word of the queries or a Google language.
+		/// </summary>
+		private static string ReplaceReportSearchTerm(string T, CSearchQueriesItem X)
+		{
+			return T.Replace("%SEARCHTERM%", HttpUtility.HtmlEncode(X.SearchTerm));
+		}
+
+		private void CreateReportOutput_SearchEngines(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "SearchEngines", SearchEnginesList, Overview.TotalSearchEngines, true, ReplaceReportSearchEngine);
+		}
+
+		/// <summary>
+		/// Each search engine (SearchEngineTitle) with its queries (SearchEngines, SearchQueries):
+		/// %SEARCHTERM% and %SEARCHLINK%, the first referrer that brought the query.
+		/// </summary>
+		private void CreateReportOutput_SearchEngineQueries(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_SubTable(ref XML, ref CFG, ref SB, "SearchEngineQueries", "SearchEngines", "SearchQueries", "SearchEngineTitle",
+				SearchEnginesList, SearchEngineQueriesList, (X, Y) => Y.SearchEngine == X.Referrer, Overview.TotalSearchEngines, ReplaceReportSearchEngine,
+				(T, Y) => T.Replace("%SEARCHENGINE%", HttpUtility.HtmlEncode(Y.SearchEngine)).Replace("%SEARCHTERM%", HttpUtility.HtmlEncode(Y.SearchTerm)).Replace("%SEARCHLINK%", HttpUtility.HtmlEncode(Y.SearchLink)));
+		}
+
+		private void CreateReportOutput_SearchQueries(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "SearchQueries", SearchQueriesList, Overview.TotalSearchQueries, true, ReplaceReportSearchTerm);
+		}
+
+		/// <summary>
+		/// The words of the queries. UpdateStatistics counts only their hits, so HideNoSuccess does
+		/// not apply.
+		/// </summary>
+		private void CreateReportOutput_SearchWords(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "SearchWords", SearchWordsList, Overview.TotalSearchWords, false, ReplaceReportSearchTerm);
+		}
+
+		private void CreateReportOutput_GoogleLanguages(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "GoogleLanguages", GoogleLanguagesList, Overview.TotalGoogleLanguages, true, ReplaceReportSearchTerm);
+		}
+
+		//====== Operating systems ======
+
+		private static string ReplaceReportOperatingSystem(string T, COperatingSystemItem X)
+		{
+			return T.Replace("%OSTYPE%", HttpUtility.HtmlEncode(X.OSType)).Replace("%OSNAME%", HttpUtility.HtmlEncode(X.OSName));
+		}
+
+		private void CreateReportOutput_OperatingSystemCategories(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "OperatingSystemCategories", OperatingSystemTypesList, Overview.TotalOperatingSystems, true, ReplaceReportOperatingSystem);
+		}
+
+		/// <summary>
+		/// Each type (CategoryTitle) with its systems (Categories, OperatingSystems).
+		/// </summary>
+		private void CreateReportOutput_OperatingSystemCategorySystems(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_SubTable(ref XML, ref CFG, ref SB, "OperatingSystemCategorySystems", "Categories", "OperatingSystems", "CategoryTitle",
+				OperatingSystemTypesList, OperatingSystemsList, (X, Y) => Y.OSType == X.OSType, Overview.TotalOperatingSystems, ReplaceReportOperatingSystem, ReplaceReportOperatingSystem);
+		}
+
+		private void CreateReportOutput_OperatingSystems(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "OperatingSystems", OperatingSystemsList, Overview.TotalOperatingSystems, true, ReplaceReportOperatingSystem);
+		}
+
+		//====== Browsers and spiders ======
+
+		/// <summary>
+		/// The user agent placeholders of the browser table: with an info URL %USERAGENTLINK% and
+		/// %USERAGENTINFOURL% take the agent and its URL, without one %USERAGENTNOLINK% the agent.
+		/// </summary>
+		private static string ReplaceReportUserAgent(string T, CUserAgentItem X)
+		{
+			string sUserAgent = HttpUtility.HtmlEncode(X.UserAgent);
+			bool bLink = (X.InfoURL != "");
+			return T.Replace("%USERAGENTCATEGORY%", HttpUtility.HtmlEncode(X.AgentCategory)).Replace("%USERAGENTLINK%", bLink ? sUserAgent : "")
+				.Replace("%USERAGENTINFOURL%", HttpUtility.HtmlEncode(X.InfoURL)).Replace("%USERAGENTNOLINK%", bLink ? "" : sUserAgent).Replace("%USERAGENT%", sUserAgent);
+		}
+
+		/// <summary>
+		/// The categories of browsers and unknown agents, as the spider categories for spiders.
+		/// </summary>
+		private void CreateReportOutput_BrowserCategories(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "BrowserCategories", UserAgentCategoriesList.FindAll(X => X.AgentType == 'B' || X.AgentType == '?'), Overview.TotalBrowsers, true, ReplaceReportUserAgent);
+		}
+
+		private void CreateReportOutput_BrowserCategoryBrowsers(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_SubTable(ref XML, ref CFG, ref SB, "BrowserCategoryBrowsers", "Categories", "Browsers", "CategoryTitle",
+				UserAgentCategoriesList.FindAll(X => X.AgentType == 'B' || X.AgentType == '?'), UserAgentsList,
+				(X, Y) => (Y.AgentType == 'B' || Y.AgentType == '?') && Y.AgentCategory == X.AgentCategory, Overview.TotalBrowsers, ReplaceReportUserAgent, ReplaceReportUserAgent);
+		}
+
+		private void CreateReportOutput_Spiders(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
+		{
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "Spiders", UserAgentsList.FindAll(X => X.AgentType == 'S'), Overview.TotalSpiders, true, ReplaceReportUserAgent);
+		}
+
 		//====== Errors ======
 
 		/// <summary>
