@@ -559,8 +559,14 @@ namespace HttpLogStat
 		/// </summary>
 		private void CreateReportOutput_ReferrerSiteReferrers(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
 		{
+			// Each page's site, worked out once rather than for every site it is compared with
+			Dictionary<CReferrerItem, string> Sites = new Dictionary<CReferrerItem, string>();
+			foreach (CReferrerItem Y in ReferrersList)
+			{
+				Sites[Y] = Fnc.ExtractHostName(Y.Referrer, true, "http");
+			}
 			CreateReportOutput_SubTable(ref XML, ref CFG, ref SB, "ReferrerSiteReferrers", "ReferrerSites", "Referrers", "SiteTitle",
-				ReferrerSitesList, ReferrersList, (X, Y) => Fnc.ExtractHostName(Y.Referrer, true, "http") == X.Referrer, Overview.TotalReferrerSites,
+				ReferrerSitesList, ReferrersList, (X, Y) => Sites[Y] == X.Referrer, Overview.TotalReferrerSites,
 				(T, X) => ReplaceReportReferrer(T, X.Referrer), (T, Y) => ReplaceReportReferrer(T, Y.Referrer));
 		}
 
@@ -667,18 +673,27 @@ namespace HttpLogStat
 		}
 
 		/// <summary>
+		/// Browsers ('B') and unknown agents ('?') go into the browser tables, as in the Browsers
+		/// table.
+		/// </summary>
+		private static bool IsReportBrowser(CUserAgentItem X)
+		{
+			return X.AgentType == 'B' || X.AgentType == '?';
+		}
+
+		/// <summary>
 		/// The categories of browsers and unknown agents, as the spider categories for spiders.
 		/// </summary>
 		private void CreateReportOutput_BrowserCategories(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
 		{
-			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "BrowserCategories", UserAgentCategoriesList.FindAll(X => X.AgentType == 'B' || X.AgentType == '?'), Overview.TotalBrowsers, true, ReplaceReportUserAgent);
+			CreateReportOutput_Table(ref XML, ref CFG, ref SB, "BrowserCategories", UserAgentCategoriesList.FindAll(IsReportBrowser), Overview.TotalBrowsers, true, ReplaceReportUserAgent);
 		}
 
 		private void CreateReportOutput_BrowserCategoryBrowsers(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
 		{
 			CreateReportOutput_SubTable(ref XML, ref CFG, ref SB, "BrowserCategoryBrowsers", "Categories", "Browsers", "CategoryTitle",
-				UserAgentCategoriesList.FindAll(X => X.AgentType == 'B' || X.AgentType == '?'), UserAgentsList,
-				(X, Y) => (Y.AgentType == 'B' || Y.AgentType == '?') && Y.AgentCategory == X.AgentCategory, Overview.TotalBrowsers, ReplaceReportUserAgent, ReplaceReportUserAgent);
+				UserAgentCategoriesList.FindAll(IsReportBrowser), UserAgentsList,
+				(X, Y) => IsReportBrowser(Y) && Y.AgentCategory == X.AgentCategory, Overview.TotalBrowsers, ReplaceReportUserAgent, ReplaceReportUserAgent);
 		}
 
 		private void CreateReportOutput_Spiders(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
