@@ -183,11 +183,12 @@ using System.Text.RegularExpressions;
             }
             // Load language file
             if (!System.IO.File.Exists(sLanguageFile)) return false;
+            System.IO.StreamReader sr = null;
             try
             {
                 string sLine, sID, sValue;
                 int iPos;
-                System.IO.StreamReader sr = new System.IO.StreamReader(sLanguageFile);
+                sr = new System.IO.StreamReader(sLanguageFile);
                 while (!sr.EndOfStream)
                 {
                     sLine = sr.ReadLine().TrimStart((char[])null);
@@ -223,6 +224,7 @@ using System.Text.RegularExpressions;
             }
             catch
             {
+                if (sr != null) sr.Close();
                 return false;
             }
             CurrentLanguage = sLanguageName;

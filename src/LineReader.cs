@@ -60,11 +60,11 @@ class LineReader
             if (fs.Read(BufferA, 0, 2) == 2)
             {
                 // A gzip file starts with the bytes 31 and 139.
-                if (BufferA[0] == 31 || BufferA[1] == 139)
+                if (BufferA[0] == 31 && BufferA[1] == 139)
                     GzipCheckFlag = 1;
-                // Rewinds after the peek so the header bytes are read again.
-                fs.Position = 0;
             }
+            // Rewinds after the peek so the header bytes are read again.
+            fs.Position = 0;
             if (GzipCheckFlag == 1)
                 gfs = new GZipStream(fs, CompressionMode.Decompress, true);
 
@@ -81,6 +81,7 @@ class LineReader
                     if (GzipCheckFlag == 1) //if gzip is used, the directions will be messed up, so restart all over
                     {
                         iStringEnd = gfs.Read(BufferA, 0, 4);
+                        gfs.Close();
                         fs.Position = 0;
                         gfs = new GZipStream(fs, CompressionMode.Decompress, true);
                     }
@@ -128,6 +129,13 @@ class LineReader
                 }
             }
 
+            // The LF as the file's encoding writes it: one byte, or two in UTF-16 and four in
+            // UTF-32, where a line ends only at a whole LF character. The decoder keeps a
+            // character that a buffer's end splits until the rest of it is read.
+            byte[] LineFeed = fprReturn.FileEncoding.GetBytes("\n");
+            Decoder decLine = fprReturn.FileEncoding.GetDecoder();
+            char[] CharsA = new char[fprReturn.FileEncoding.GetMaxCharCount(BufferSize)];
+
             //fill the buffer and process
             while (iStringEnd > 0)
             {
@@ -142,9 +150,8 @@ class LineReader
 
                 iNumRead = 0;
                 iStringStart = 0;
-                // The byte order mark is skipped only in the first buffer, before any line has
-                // been handed out.
-                if (fprReturn.LinesProcessed == 0 && iStartByteOfText > 0)
+                // The byte order mark is skipped only in the first buffer.
+                if (PositionCounter == 0 && iStartByteOfText > 0)
                     iStringStart = iStartByteOfText;
 
                 // Also entered when the last read returned 0 bytes, so the text after the final LF
@@ -153,7 +160,7 @@ class LineReader
                 {
                     while (iNumRead < iStringEnd)
                     {
-                        if (BufferA[iNumRead] == 10) //LF - line feed: new line
+                        if (BufferA[iNumRead] == 10 && IsLineFeed(BufferA, iNumRead, iStringEnd, PositionCounter, LineFeed)) //LF - line feed: new line
                         {
                             bLineProcessed = true;
                             break;
@@ -170,7 +177,7 @@ class LineReader
 
                     // A line that spans two buffers is built up in sLine across iterations of the
                     // outer loop.
-                    sLine += fprReturn.FileEncoding.GetString(BufferA, iStringStart, iNumRead - iStringStart);
+                    sLine += new String(CharsA, 0, decLine.GetChars(BufferA, iStringStart, iNumRead - iStringStart, CharsA, 0, false));
                     if (bLineProcessed)
                     {
                         if (!lpdLineProcessor(sLine, fprReturn.LinesProcessed))
@@ -184,13 +191,15 @@ class LineReader
                         fprReturn.LinesProcessed++;
                         sLine = "";
                         bLineProcessed = false;
+                        // Drops the bytes of a big-endian LF that came before its LF byte.
+                        decLine.Reset();
                     }
 
                     if (iStringEnd == 0)
                         break;
 
                     // Steps past the LF so it is not part of the next line.
-                    iNumRead++;
+                    iNumRead += LineFeed.Length - Array.IndexOf(LineFeed, (byte)10);
                     iStringStart = iNumRead;
                 }
 
@@ -211,6 +220,24 @@ class LineReader
 
         fprReturn.ErrorCode = FileProcessorErrorCode.Success;
         return fprReturn;
+    }
+
+    /// <summary>
+    /// True when the LF byte at iPos belongs to a whole LF character (LineFeed) that starts on a
+    /// character boundary of the text; bytes of it outside the buffer's iCount bytes are not
+    /// looked at.
+    /// </summary>
+    private static bool IsLineFeed(byte[] Buffer, int iPos, int iCount, Int64 iBufferPosition, byte[] LineFeed)
+    {
+        int iStart = iPos - Array.IndexOf(LineFeed, (byte)10);
+        if ((iBufferPosition + iStart) % LineFeed.Length != 0)
+            return false;
+        for (int i = 0; i < LineFeed.Length; i++)
+        {
+            if (iStart + i >= 0 && iStart + i < iCount && Buffer[iStart + i] != LineFeed[i])
+                return false;
+        }
+        return true;
     }
 
     private List<String> priv_Lines = new List<string>();

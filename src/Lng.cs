@@ -117,9 +117,10 @@ internal class Lng
         if (bClearLanguageStrings) { htLanguage.Clear(); }
 
         if (!File.Exists(sLangFile)) { return false; }
+        StreamReader srLang = null;
         try
         {
-            StreamReader srLang = new StreamReader(sLangFile);
+            srLang = new StreamReader(sLangFile);
             int iPos;
             string sString, sName, sValue;
 
@@ -160,7 +161,11 @@ internal class Lng
             }
             srLang.Close();
         }
-        catch { return false; }
+        catch
+        {
+            if (srLang != null) { srLang.Close(); }
+            return false;
+        }
 
         CurrentLanguage = sLanguageName;
         return true;

@@ -15,6 +15,9 @@ namespace HttpLogStat
     {
         private void Init(string sPassword)
         {
+            // An empty password could never fill the 256 key bytes below.
+            if (sPassword.Length == 0)
+                throw new ArgumentException("The password is empty.", "sPassword");
             byte byteTemp;
             int iLenPasswort = sPassword.Length;
 

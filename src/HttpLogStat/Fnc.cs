@@ -130,7 +130,7 @@ namespace HttpLogStat
 						else
 							return sDefaultValue;//wenn Schalter gefunden wurde, aber kein Wert mehr nachfolgt!
 					}
-					else if (sTemp.Substring(0, sOption.Length) == sOption)
+					else if (sTemp.StartsWith(sOption, StringComparison.Ordinal))
 					{
 						sTemp = sTemp.Substring(sOption.Length);
 						if (sTemp.Length >= 1)
@@ -1580,6 +1580,9 @@ namespace HttpLogStat
 		private class AsyncRequestState
 		{
 			public IPHostEntry host;
+			// Each lookup has its own event, so a late answer to an earlier lookup cannot wake a
+			// later one.
+			public ManualResetEvent done = new ManualResetEvent(false);
 
 			public AsyncRequestState()
 			{
@@ -1594,16 +1597,15 @@ namespace HttpLogStat
 		/// <returns></returns>
 		public static string AsyncGetHostNameByIP(string sIP, int iTimeout)
 		{
-			// The event is a single static field, replaced on each call. Overlapping lookups
-			// therefore share and overwrite it.
-			AsyncResetAllDone = new ManualResetEvent(false);
+			// The static field holds the event of the latest lookup.
 			AsyncRequestState state = new AsyncRequestState();
-			// The callback fills state.host and signals the shared static event. If the wait times
+			AsyncResetAllDone = state.done;
+			// The callback fills state.host and signals the lookup's own event. If the wait times
 			// out first, host is still null and "" is returned; a late callback can still write
 			// into the abandoned state.
 			Dns.BeginGetHostEntry(sIP, new AsyncCallback(AsyncGetHostEntryCallback), state);
 
-			AsyncResetAllDone.WaitOne(iTimeout, false);
+			state.done.WaitOne(iTimeout, false);
 
 			if (state.host == null)
 				return "";
@@ -1629,16 +1631,17 @@ namespace HttpLogStat
 			{
 				AsyncRequestState state = (AsyncRequestState)ar.AsyncState;
 
-				// A failed lookup throws here and is swallowed. The event is then never set, so
-				// the caller waits the full timeout and gets "".
+				// A failed lookup throws here; the event is set all the same, so the caller gets ""
+				// at once.
 				IPHostEntry dnsEntry = Dns.EndGetHostEntry(ar);
 
 				state.host = dnsEntry;
 
-				AsyncResetAllDone.Set();
+				state.done.Set();
 			}
 			catch
 			{
+				((AsyncRequestState)ar.AsyncState).done.Set();
 			}
 		}
 
@@ -1650,11 +1653,11 @@ namespace HttpLogStat
 		/// <returns></returns>
 		public static string AsyncResolve(string sIP, int iTimeout)
 		{
-			AsyncResetAllDone = new ManualResetEvent(false);
 			AsyncRequestState state = new AsyncRequestState();
+			AsyncResetAllDone = state.done;
 			Dns.BeginResolve(sIP, new AsyncCallback(AsyncResolveCallback), state);
 
-			AsyncResetAllDone.WaitOne(iTimeout, false);
+			state.done.WaitOne(iTimeout, false);
 
 			if (state.host == null)
 				return "";
@@ -1684,10 +1687,11 @@ namespace HttpLogStat
 
 				state.host = dnsEntry;
 
-				AsyncResetAllDone.Set();
+				state.done.Set();
 			}
 			catch
 			{
+				((AsyncRequestState)ar.AsyncState).done.Set();
 			}
 		}
 
@@ -1710,11 +1714,12 @@ namespace HttpLogStat
 			if (Files.Length == 0)
 				return Files;
 
-			// The mask is turned into a regex. For example "*.log" becomes "^.*\.log$". A '?'
-			// becomes ".?", so it matches zero or one character.
-			sFileMask = sFileMask.Replace(".", @"\.");
-			sFileMask = sFileMask.Replace("*", ".*");
-			sFileMask = sFileMask.Replace("?", ".?");
+			// The mask is turned into a regex in which every other character stands for itself. For
+			// example "*.log" becomes "^.*\.log$". A '?' becomes ".?", so it matches zero or one
+			// character.
+			sFileMask = Regex.Escape(sFileMask);
+			sFileMask = sFileMask.Replace(@"\*", ".*");
+			sFileMask = sFileMask.Replace(@"\?", ".?");
 
 			sFileMask = @"^" + sFileMask + "$"; //sonst sind Subtring im Ergebnis enthalten "asdf.123abc.de" , aber nur "abc.de" gefordert
 

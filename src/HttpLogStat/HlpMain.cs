@@ -837,15 +837,15 @@ namespace HttpLogStat
                     }
                sFormat = sFormat.Replace("%I", "%?");
                sFormat = sFormat.Replace("%l", "%?");
-               // %O only takes the %s slot when no final status was found, and is discarded
-               // otherwise.
-               if(Fnc.IndexOfString(sFormat, "%2") > -1)
+               // %O (bytes sent with headers) only takes the %b slot when %b is absent, and is
+               // discarded otherwise.
+               if(Fnc.IndexOfString(sFormat, "%b") > -1)
                     {
                     sFormat = sFormat.Replace("%O", "%?");
                     }
                else
                     {
-                    sFormat = sFormat.Replace("%O", "%2");
+                    sFormat = sFormat.Replace("%O", "%b");
                     }
                sFormat = sFormat.Replace("%p", "%?");
                sFormat = sFormat.Replace("%P", "%?");
@@ -1039,7 +1039,8 @@ namespace HttpLogStat
                do
                     {
                     // Each loop replaces one token per pass and repeats until none is left, so one
-                    // token type can appear several times.
+                    // token type can appear several times. A token without its closing '%' ends
+                    // the loop and stays as written.
                     iPos1 = Fnc.IndexOfString(sFileName, "%CDT:");
                     if(iPos1 > -1)
                          {
@@ -1053,7 +1054,7 @@ namespace HttpLogStat
                               }
                          else
                               {
-                              iPos2 = 0;
+                              break;
                               }
                          sFileName = sFileName.Remove(iPos1, iPos2 - iPos1 + 1);
                          // An invalid date format leaves the token removed and inserts nothing.
@@ -1083,7 +1084,7 @@ namespace HttpLogStat
                               }
                          else
                               {
-                              iPos2 = 0;
+                              break;
                               }
                          sFileName = sFileName.Remove(iPos1, iPos2 - iPos1 + 1);
                          try
@@ -1110,7 +1111,7 @@ namespace HttpLogStat
                               }
                          else
                               {
-                              iPos2 = 0;
+                              break;
                               }
                          sFileName = sFileName.Remove(iPos1, iPos2 - iPos1 + 1);
                          try
@@ -1137,7 +1138,7 @@ namespace HttpLogStat
                               }
                          else
                               {
-                              iPos2 = 0;
+                              break;
                               }
                          sFileName = sFileName.Remove(iPos1, iPos2 - iPos1 + 1);
                          try
@@ -1164,7 +1165,7 @@ namespace HttpLogStat
                               }
                          else
                               {
-                              iPos2 = 0;
+                              break;
                               }
                          sFileName = sFileName.Remove(iPos1, iPos2 - iPos1 + 1);
                          try
@@ -1191,7 +1192,7 @@ namespace HttpLogStat
                               }
                          else
                               {
-                              iPos2 = 0;
+                              break;
                               }
                          sFileName = sFileName.Remove(iPos1, iPos2 - iPos1 + 1);
                          try

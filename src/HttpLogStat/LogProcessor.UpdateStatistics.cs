@@ -552,8 +552,8 @@ namespace HttpLogStat
                     Overview.DaysCount = 1;
                 }
                 // These are the day count scaled to kilo, mega and giga units so that per-day byte
-                // averages need only one division later. They are int products, so the giga value
-                // is only exact while the day count times 1024 cubed fits the type of DaysCountGB.
+                // averages need only one division later. DaysCount is a long, so the products do
+                // not overflow.
                 Overview.DaysCountKB = Overview.DaysCount * 1024;
                 Overview.DaysCountMB = Overview.DaysCount * 1024 * 1024;
                 Overview.DaysCountGB = Overview.DaysCount * 1024 * 1024 * 1024;

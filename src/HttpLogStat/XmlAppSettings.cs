@@ -48,12 +48,8 @@ namespace HttpLogStat
       {
         privXML.Load(sFileName);
 
-        // The document's first child is normally the XML declaration, which has no children, so
-        // the root element is looked for one node further; a file without a declaration uses its
-        // first node as root.
-        privRootNode = privXML.FirstChild;
-        
-        if (!privRootNode.HasChildNodes) { privRootNode = privRootNode.NextSibling; }
+        // The root is the document element, whatever declaration or comments come before it.
+        privRootNode = privXML.DocumentElement;
 
         // A file whose root has no children counts as not loaded, so the caller builds a fresh
         // document even though the file parsed.

@@ -354,7 +354,8 @@ namespace HttpLogStat
 
             this.Font = new Font(Lng.Str("General.Font.Name", "Tahoma"), iFontSize);
 
-            this.priv_VersionString = Application.ProductVersion.TrimEnd(new char[] { '0', '.' });
+            // Only whole trailing ".0" parts are dropped: "2.10.0.0" gives "2.10".
+            this.priv_VersionString = System.Text.RegularExpressions.Regex.Replace(Application.ProductVersion, @"(\.0)+$", "");
             // An empty CurrentLanguage means the built-in texts, which are treated as German.
             // priv_IsLanguageGerman depends on this exact name.
             this.priv_LanguageName = (Lng.CurrentLanguage == "") ? "Deutsch (intern)" : Lng.CurrentLanguage;

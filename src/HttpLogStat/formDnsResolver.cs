@@ -938,10 +938,10 @@ namespace HttpLogStat
                     // Truncation can leave the bar slightly below 100 after the last entry.
                     // Example: 3 entries accumulate to 99.999..., which becomes 99.
                     tspbProgress.Value = (int)dProgress;
-                    // The index shown is zero-based, so the first address is reported as "0 of N".
+                    // The count shown includes the address just resolved, so the last one is "N of N".
                     // The two numbers are passed as one argument joined by a NUL character, which
                     // Lng.Str is expected to split into {0} and {1}.
-                    tsslStatus.Text = Lng.Str("DnsResolver.tsslStatus.Progress", "{0} von {1}", i.ToString("#,##0") + "\0" + DnsResolverList.Count.ToString("#,##0"));
+                    tsslStatus.Text = Lng.Str("DnsResolver.tsslStatus.Progress", "{0} von {1}", (i + 1).ToString("#,##0") + "\0" + DnsResolverList.Count.ToString("#,##0"));
                     ssMain.Refresh();
 
                     if (privCancelProgress)
@@ -1030,7 +1030,7 @@ namespace HttpLogStat
                     // show progress
                     dProgress = dProgress + dIncrement;
                     tspbProgress.Value = (int)dProgress;
-                    tsslStatus.Text = Lng.Str("DnsResolver.tsslStatus.Progress", "{0} von {1}", i.ToString("#,##0") + "\0" + DnsResolverList.Count.ToString("#,##0"));
+                    tsslStatus.Text = Lng.Str("DnsResolver.tsslStatus.Progress", "{0} von {1}", (i + 1).ToString("#,##0") + "\0" + DnsResolverList.Count.ToString("#,##0"));
                     ssMain.Refresh();
 
                     if (privCancelProgress)

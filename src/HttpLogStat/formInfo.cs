@@ -638,6 +638,7 @@ namespace HttpLogStat
 			this.lnkLangEMail.TabStop = true;
 			this.lnkLangEMail.Text = "info@vendor.example";
 			this.lnkLangEMail.VisitedLinkColor = System.Drawing.SystemColors.ControlText;
+			this.lnkLangEMail.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkLangEMail_LinkClicked);
 			// 
 			// lblLangEMail
 			// 
@@ -661,6 +662,7 @@ namespace HttpLogStat
 			this.lnkLangWebsite.TabStop = true;
 			this.lnkLangWebsite.Text = "www.vendor.example";
 			this.lnkLangWebsite.VisitedLinkColor = System.Drawing.SystemColors.ControlText;
+			this.lnkLangWebsite.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkLangWebsite_LinkClicked);
 			// 
 			// tabCredits
 			// 
@@ -703,6 +705,7 @@ namespace HttpLogStat
 			this.Controls.Add(this.btnClose);
 			this.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+			this.KeyPreview = true;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
 			this.Name = "formInfo";

@@ -28,14 +28,14 @@ namespace HttpLogStat
 		#region Datei-Behandlung
 
 		/// <summary>
-		/// Re-entrant handler: while state is 1 a second click only sets the cancel flag and
+		/// Re-entrant handler: while state is 1 or 2 a second click only sets the cancel flag and
 		/// returns. The first call's loop, which SetStatus keeps pumping through
 		/// Application.DoEvents, sees state 2 after the next LogProcessor step and leaves through
 		/// the finally block.
 		/// </summary>
 		private void mnuFileAnalyze_Click(object sender, EventArgs e)
 		{
-			if (this.priv_ProcessState == 1)
+			if (this.priv_ProcessState != 0)
 			{
 				// State 2 is what the loops below test after each step. The cancel flag only asks
 				// LogProcessor to stop its own work early.

@@ -198,7 +198,9 @@ namespace HttpLogStat {
 			}
 			if (e.KeyCode == Keys.Return) {
 				// Return runs the Ok validation directly; with KeyPreview on, the form sees the
-				// key before the focused control.
+				// key before the focused control. As the Ok button does, it sets the result to OK,
+				// which a failed check resets.
+				this.DialogResult = DialogResult.OK;
 				btnOk_Click(sender, e);
 			}
 		}
@@ -220,15 +222,14 @@ namespace HttpLogStat {
 				this.DialogResult = DialogResult.None;
 				return;
 			}
-			pubWatchEntry.Caption = txtCaption.Text;
 			try {
 				if (chkCaseSensitive.Checked) {
-					// The entry's caption is already updated before this point, so a failing
-					// pattern leaves the new caption but the old regex in the entry.
 					pubWatchEntry.RegExPattern = new System.Text.RegularExpressions.Regex(txtTerm.Text);
 				} else {
 					pubWatchEntry.RegExPattern = new System.Text.RegularExpressions.Regex(txtTerm.Text, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 				}
+				// The caption is taken only with a valid pattern, so a refused edit leaves the entry as it was.
+				pubWatchEntry.Caption = txtCaption.Text;
 			} catch(Exception ex) {
 				System.Windows.Forms.MessageBox.Show(Lng.Str("WatchEdit.MsgInvalidSearchTermText", "Der Suchausdruck ist kein korrekter regulärer Ausdruck:\\w\\w{0}", ex.Message), Lng.Str("WatchEdit.MsgInvalidSearchTermTitle", "Suchausdruck ungültig"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				txtTerm.Focus();

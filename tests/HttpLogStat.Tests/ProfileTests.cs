@@ -180,6 +180,28 @@ namespace HttpLogStat.Tests
 			frm.Dispose();
 		}
 
+		[Fact]
+		public void WatchEditorKeepsARefusedEditOutAndTakesReturnAsOk()
+		{
+			HlpMain.CProfileWatchEntry Entry = new HlpMain.CProfileWatchEntry();
+			Entry.Caption = "Testnetz";
+			Entry.RegExPattern = new Regex("^192\\.0\\.2\\.");
+			formWatchEdit frm = new formWatchEdit();
+			frm.pubWatchEntry = Entry;
+			frm.Show();
+			Ctl<TextBox>(frm, "txtCaption").Text = "Netz";
+			Ctl<TextBox>(frm, "txtTerm").Text = "(";
+			Assert.Equal("Suchausdruck ungültig", Answer(Ctl<Button>(frm, "btnOk").PerformClick, dlg => dlg.Close()));
+			Assert.Equal("Testnetz", Entry.Caption);
+
+			Ctl<TextBox>(frm, "txtTerm").Text = "^198\\.51\\.";
+			frm.GetType().GetMethod("formWatchEdit_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { frm, new KeyEventArgs(Keys.Return) });
+			Assert.Equal(DialogResult.OK, frm.DialogResult);
+			Assert.Equal("Netz", Entry.Caption);
+			Assert.Equal("^198\\.51\\.", Entry.RegExPattern.ToString());
+			frm.Dispose();
+		}
+
 		private static T Ctl<T>(Form frm, string sName) where T : Control
 		{
 			return (T)frm.Controls.Find(sName, true)[0];

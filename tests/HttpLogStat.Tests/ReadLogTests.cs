@@ -142,6 +142,37 @@ namespace HttpLogStat.Tests
 					Assert.Equal("http://blog.example.org/", Assert.Single(LP.ReferrersList).Referrer);
 					Assert.True(LP.htRawUserAgents.ContainsKey("Opera/9.80"));
 				});
+
+				// Debian's "combined": %O (bytes sent with headers) beside %>s gives the bytes.
+				Folder.Write("access.log", "192.0.2.21 - - [05/Mar/2024:12:00:00 +0100] \"GET /a.html HTTP/1.1\" 200 777 \"-\" \"Opera/9.80\"\n");
+				Analyze(Folder, "<LogFile><Mask>" + Folder.File("access.log") + "</Mask><Format>1</Format><FormatStringFormat>1</FormatStringFormat>" +
+					"<FormatString>%h %l %u %t \"%r\" %&gt;s %O \"%{Referer}i\" \"%{User-Agent}i\"</FormatString></LogFile>", LP =>
+				{
+					Assert.Equal(1, LP.Overview.HitsOk);
+					Assert.Equal(777, LP.Overview.BytesSent);
+				});
+			}
+		}
+
+		[Fact]
+		public void LogsWithAByteOrderMarkOrAnOddFirstByteAreRead()
+		{
+			using (TestFolder Folder = new TestFolder())
+			{
+				string sLine = "192.0.2.{0} - - [11/Mar/2024:10:00:00 +0000] \"GET /{1}.html HTTP/1.1\" 200 10 \"-\" \"Mozilla/5.0\"";
+				// UTF-16 with its byte order mark: each LF is two bytes
+				System.IO.File.WriteAllText(Folder.File("a.log"), String.Format(sLine, 60, "a") + "\r\n" + String.Format(sLine, 61, "b") + "\r\n", Encoding.Unicode);
+				// UTF-8 with its byte order mark, one line without a line end
+				System.IO.File.WriteAllText(Folder.File("b.log"), String.Format(sLine, 62, "c"), new UTF8Encoding(true));
+				// no gzip file, though its second byte is 139 (0x8B)
+				System.IO.File.WriteAllText(Folder.File("c.log"), "\u010b\n" + String.Format(sLine, 63, "d") + "\n", new UTF8Encoding(false));
+
+				Analyze(Folder, "<LogFile><Mask>" + Folder.File("*.log") + "</Mask></LogFile>", LP =>
+				{
+					Assert.Equal(4, LP.ValidLines);
+					Assert.Equal(new[] { "/a.html", "/b.html", "/c.html", "/d.html" }, LP.FilesList.Select(x => x.FileName).OrderBy(x => x));
+					Assert.Equal(new[] { "192.0.2.60", "192.0.2.61", "192.0.2.62", "192.0.2.63" }, LP.HostsList.Select(x => x.IPAddress).OrderBy(x => x));
+				});
 			}
 		}
 

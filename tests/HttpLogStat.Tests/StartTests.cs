@@ -10,11 +10,22 @@ namespace HttpLogStat.Tests
 		{
 			using (TestFolder Folder = new TestFolder())
 			{
-				Folder.Write("Settings.xml", "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<Settings><General><Language>Deutsch (intern)</Language><LastProfile>Shop</LastProfile></General><DnsResolver><Timeout>500</Timeout></DnsResolver></Settings>");
+				Folder.Write("Settings.xml", "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<!-- HTTP LogStat -->\n<Settings><General><Language>Deutsch (intern)</Language><LastProfile>Shop</LastProfile></General><DnsResolver><Timeout>500</Timeout></DnsResolver></Settings>");
 				Folder.Write("Profiles/shop.profile", "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<Profile><ProfileName>Shop</ProfileName><HostName>www.shop.example</HostName><LogFile><Mask>C:\\logs\\access*.log</Mask></LogFile></Profile>");
 
+				// "--Analyze" is longer than "Priority", for which it is looked at too
+				HlpMain.CmdLineArgs = new string[] { "/Profile:Shop", "--Analyze" };
 				string sMessage;
-				Assert.True(HlpMain.Initialize(out sMessage), sMessage);
+				try
+				{
+					Assert.True(HlpMain.Initialize(out sMessage), sMessage);
+				}
+				finally
+				{
+					HlpMain.CmdLineArgs = new string[0];
+				}
+				Assert.Equal("shop", HlpMain.Settings.Config.CmdSelectProfile);
+				Assert.True(HlpMain.Settings.Config.CmdCreateReport);
 				Assert.Equal("Shop", HlpMain.Settings.General.LastProfile);
 				Assert.Equal(500, HlpMain.Settings.DnsResolver.Timeout);
 
