@@ -728,8 +728,9 @@ namespace HttpLogStat
 			try
 			{
 				// Decoding comes before the cut, so encoded delimiters such as %3F also end the
-				// path. If decoding throws, the raw text is used.
-				sFileName = System.Web.HttpUtility.UrlDecode(sFileName);
+				// path. A '+' in a path is itself, not a space. If decoding throws, the raw text is
+				// used.
+				sFileName = System.Web.HttpUtility.UrlDecode(sFileName.Replace("+", "%2B"));
 			}
 			catch
 			{

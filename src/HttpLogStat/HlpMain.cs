@@ -850,9 +850,17 @@ namespace HttpLogStat
                sFormat = sFormat.Replace("%p", "%?");
                sFormat = sFormat.Replace("%P", "%?");
                sFormat = sFormat.Replace("%q", "%?");
-               // Plain %s is dropped here. The final status kept from %>s is still parked as %2 at
+               // Plain %s (the original status) only takes the status slot when %>s is absent, and
+               // is discarded otherwise. The final status kept from %>s is still parked as %2 at
                // this point and is not affected.
-               sFormat = sFormat.Replace("%s", "%?");
+               if(Fnc.IndexOfString(sFormat, "%2") > -1)
+                    {
+                    sFormat = sFormat.Replace("%s", "%?");
+                    }
+               else
+                    {
+                    sFormat = sFormat.Replace("%s", "%2");
+                    }
                sFormat = sFormat.Replace("%T", "%?");
                sFormat = sFormat.Replace("%u", "%?");
                sFormat = sFormat.Replace("%U", "%?");
@@ -1143,7 +1151,7 @@ namespace HttpLogStat
                          sFileName = sFileName.Remove(iPos1, iPos2 - iPos1 + 1);
                          try
                               {
-                              sFileName = sFileName.Insert(iPos1, dtFirst.ToString(sFormat.Replace("~", "%")));
+                              sFileName = sFileName.Insert(iPos1, dtFirst.ToUniversalTime().ToString(sFormat.Replace("~", "%")));
                               }
                          catch
                               {
@@ -1197,7 +1205,7 @@ namespace HttpLogStat
                          sFileName = sFileName.Remove(iPos1, iPos2 - iPos1 + 1);
                          try
                               {
-                              sFileName = sFileName.Insert(iPos1, dtLast.ToString(sFormat.Replace("~", "%")));
+                              sFileName = sFileName.Insert(iPos1, dtLast.ToUniversalTime().ToString(sFormat.Replace("~", "%")));
                               }
                          catch
                               {

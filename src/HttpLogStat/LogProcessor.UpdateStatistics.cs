@@ -1250,8 +1250,9 @@ namespace HttpLogStat
                             }
                         }
                         // A watch entry with no matching host still gets a zero row, so every
-                        // configured watch appears in the report.
-                        if (!IsAdded)
+                        // configured watch appears in the report; a caption that already has its
+                        // row keeps it.
+                        if (!IsAdded && !htWatchedHosts.ContainsKey(this_CWatch.Caption))
                         {
                             oSumHostItem = new CHostItem();
 
@@ -1272,16 +1273,16 @@ namespace HttpLogStat
                     // fill and sort wathced files table
                     WatchedHostsList.Clear();
                     // The watched list follows the order of Profile.WatchedHosts rather than a
-                    // sort. The inner scan finds the entry whose Caption matches, and takes every
-                    // one if two watch entries share a caption. Captions are the keys here, so two
-                    // entries with the same caption add into one row. If htWatchedHosts already
-                    // held entries before this call, Add can fail on a duplicate caption.
+                    // sort. The inner scan finds the entry whose Caption matches. Captions are the
+                    // keys here, so two entries with the same caption add into one row, which is
+                    // listed once. If htWatchedHosts already held entries before this call, Add
+                    // can fail on a duplicate caption.
                     foreach (HlpMain.CProfileWatchEntry itm in Profile.WatchedHosts)
                     {
                         foreach (DictionaryEntry myDE in htWatchedHosts)
                         {
                             oTmpHostItem = (CHostItem)myDE.Value;
-                            if (oTmpHostItem.Caption == itm.Caption)
+                            if (oTmpHostItem.Caption == itm.Caption && !WatchedHostsList.Contains(oTmpHostItem))
                             {
                                 WatchedHostsList.Add((CHostItem)myDE.Value);
                             }
@@ -1795,7 +1796,7 @@ namespace HttpLogStat
                                 IsAdded = true;
                             }
                         }
-                        if (!IsAdded)
+                        if (!IsAdded && !htWatchedReferrerSites.ContainsKey(this_CWatch.Caption))
                         {
                             oSumReferrerItem = new CReferrerItem();
 
@@ -1820,7 +1821,7 @@ namespace HttpLogStat
                         foreach (DictionaryEntry myDE in htWatchedReferrerSites)
                         {
                             oTmpReferrerItem = (CReferrerItem)myDE.Value;
-                            if (oTmpReferrerItem.Caption == itm.Caption)
+                            if (oTmpReferrerItem.Caption == itm.Caption && !WatchedReferrerSitesList.Contains(oTmpReferrerItem))
                             {
                                 WatchedReferrerSitesList.Add((CReferrerItem)myDE.Value);
                             }
@@ -1880,7 +1881,7 @@ namespace HttpLogStat
                                 IsAdded = true;
                             }
                         }
-                        if (!IsAdded)
+                        if (!IsAdded && !htWatchedReferrerPages.ContainsKey(this_CWatch.Caption))
                         {
                             oSumReferrerItem = new CReferrerItem();
 
@@ -1905,7 +1906,7 @@ namespace HttpLogStat
                         foreach (DictionaryEntry myDE in htWatchedReferrerPages)
                         {
                             oTmpReferrerItem = (CReferrerItem)myDE.Value;
-                            if (oTmpReferrerItem.Caption == itm.Caption)
+                            if (oTmpReferrerItem.Caption == itm.Caption && !WatchedReferrerPagesList.Contains(oTmpReferrerItem))
                             {
                                 WatchedReferrerPagesList.Add((CReferrerItem)myDE.Value);
                             }

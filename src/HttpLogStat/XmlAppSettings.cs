@@ -394,6 +394,11 @@ namespace HttpLogStat
       if (nNew != null)
       {
         nNew.InnerText = sValue;
+        // Loading drops a text of only blanks unless the element asks to keep it.
+        if (sValue != null && sValue.Length > 0 && sValue.Trim().Length == 0)
+        {
+          ((System.Xml.XmlElement)nNew).SetAttribute("xml:space", "preserve");
+        }
         return true;
       }
       return false;

@@ -75,6 +75,20 @@ namespace HttpLogStat
 				txtLogFileMask.Focus();
 				return;
 			}
+			// LoadProfile compiles the search pattern, also with the box off, so an invalid one
+			// would make the saved profile impossible to load.
+			try
+			{
+				new Regex(txtLogLineSearch.Text);
+			}
+			catch (ArgumentException ex)
+			{
+				MessageBox.Show(Lng.Str("Profile.InvalidLogLineSearchText", "Der Suchausdruck ist kein korrekter regulärer Ausdruck:\\w\\w{0}", ex.Message), Lng.Str("Profile.InvalidLogLineSearchTitle", "Suchausdruck ungültig"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+				DialogResult = DialogResult.None;
+				SelectOptionPageByTag("LOGFILES_SEARCHREPLACE");
+				txtLogLineSearch.Focus();
+				return;
+			}
 
 			// An empty or relative path that does not resolve to an existing folder is rejected as
 			// well.

@@ -71,6 +71,14 @@ namespace HttpLogStat.Tests
 				Assert.Empty(LP.ReferrersList);
 				Assert.Equal(new[] { "de/Deutschland", "jp/Japan", "us/Vereinigte Staaten" },
 					LP.CountriesList.Select(x => x.TLD + "/" + x.Country).OrderBy(x => x));
+
+				// Opera with Blink and with Presto are counted in their own categories.
+				LP = new LogProcessor();
+				LP.Profile = new HlpMain.CProfile();
+				foreach (string sAgent in new[] { "Mozilla/5.0 (Windows NT 10.0) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/120.0.0.0 Safari/537.36 OPR/105.0.0.0", "Opera/9.80 (J2ME/MIDP; Opera Mini/9.80) Presto/2.12.423" })
+					LP.htRawUserAgents.Add(sAgent, new CUserAgentItem { UserAgent = sAgent, HitsTotal = 1 });
+				Assert.Equal(0, LP.UpdateStatistics());
+				Assert.Equal(new[] { "Blink/1", "Presto/1" }, LP.UserAgentCategoriesList.Select(x => x.AgentCategory + "/" + x.HitsTotal).OrderBy(x => x));
 			}
 		}
 

@@ -34,6 +34,7 @@ namespace HttpLogStat.Tests
 			Ctl<TextBox>(frm, "txtOutputPath").Text = Folder.Path;
 			Ctl<CheckBox>(frm, "chkLogLineSearchReplace").Checked = true;
 			Ctl<TextBox>(frm, "txtLogLineSearch").Text = "sid=[0-9]+";
+			Ctl<TextBox>(frm, "txtLogLineReplace").Text = " ";
 			Ctl<CheckBox>(frm, "chkIncludeLines").Checked = true;
 			Answer(() => Handler(frm, "pmnuIncludeLinesAdd_Click"), dlg =>
 			{
@@ -75,6 +76,7 @@ namespace HttpLogStat.Tests
 				Assert.Equal(Folder.File("access*.log"), Profile.LogFileMask);
 				Assert.True(Profile.LogLineSearchReplace);
 				Assert.Equal("sid=[0-9]+", Profile.LogLineSearch);
+				Assert.Equal(" ", Profile.LogLineReplace);
 				Assert.True(Profile.ProcessIncludeLines);
 				HlpMain.CProfileIncludeIgnoreLines Include = Assert.Single(Profile.IncludeLines);
 				Assert.Equal('f', Include.FieldID);
@@ -143,6 +145,14 @@ namespace HttpLogStat.Tests
 				Assert.True(Ctl<TextBox>(frm, "txtLogLineSearch").Enabled);
 				Ctl<CheckBox>(frm, "chkLogLineSearchReplace").Checked = false;
 				Assert.False(Ctl<TextBox>(frm, "txtLogLineSearch").Enabled);
+				// A pattern that LoadProfile could not compile is refused, and the profile still loads.
+				Ctl<TextBox>(frm, "txtHostName").Text = "www.shop.example";
+				Ctl<TextBox>(frm, "txtIndexPage").Text = "index.html";
+				Ctl<TextBox>(frm, "txtLogFileMask").Text = Folder.File("access*.log");
+				Ctl<TextBox>(frm, "txtOutputPath").Text = Folder.Path;
+				Ctl<TextBox>(frm, "txtLogLineSearch").Text = "*.gif";
+				Assert.Equal("Suchausdruck ungültig", Answer(Ctl<Button>(frm, "btnOk").PerformClick, dlg => dlg.Close()));
+				Assert.Equal("sid=[0-9]+", HlpMain.LoadProfile(Folder.File("Profiles/shop.profile"), true).LogLineSearch);
 				frm.Dispose();
 			}
 		}

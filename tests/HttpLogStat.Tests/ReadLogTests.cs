@@ -143,13 +143,15 @@ namespace HttpLogStat.Tests
 					Assert.True(LP.htRawUserAgents.ContainsKey("Opera/9.80"));
 				});
 
-				// Debian's "combined": %O (bytes sent with headers) beside %>s gives the bytes.
-				Folder.Write("access.log", "192.0.2.21 - - [05/Mar/2024:12:00:00 +0100] \"GET /a.html HTTP/1.1\" 200 777 \"-\" \"Opera/9.80\"\n");
+				// %s (the original status) and %O (bytes sent with headers) without %>s and %b give the status and the
+				// bytes; a '+' in the path stays.
+				Folder.Write("access.log", "192.0.2.21 - - [05/Mar/2024:12:00:00 +0100] \"GET /C++_intro.html HTTP/1.1\" 200 777 \"-\" \"Opera/9.80\"\n");
 				Analyze(Folder, "<LogFile><Mask>" + Folder.File("access.log") + "</Mask><Format>1</Format><FormatStringFormat>1</FormatStringFormat>" +
-					"<FormatString>%h %l %u %t \"%r\" %&gt;s %O \"%{Referer}i\" \"%{User-Agent}i\"</FormatString></LogFile>", LP =>
+					"<FormatString>%h %l %u %t \"%r\" %s %O \"%{Referer}i\" \"%{User-Agent}i\"</FormatString></LogFile>", LP =>
 				{
 					Assert.Equal(1, LP.Overview.HitsOk);
 					Assert.Equal(777, LP.Overview.BytesSent);
+					Assert.Equal("/C++_intro.html", Assert.Single(LP.FilesList).FileName);
 				});
 			}
 		}
