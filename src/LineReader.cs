@@ -133,6 +133,7 @@ class LineReader
             // UTF-32, where a line ends only at a whole LF character. The decoder keeps a
             // character that a buffer's end splits until the rest of it is read.
             byte[] LineFeed = fprReturn.FileEncoding.GetBytes("\n");
+            int iLineFeedAt = Array.IndexOf(LineFeed, (byte)10); //the LF byte's place in it
             Decoder decLine = fprReturn.FileEncoding.GetDecoder();
             char[] CharsA = new char[fprReturn.FileEncoding.GetMaxCharCount(BufferSize)];
 
@@ -160,7 +161,7 @@ class LineReader
                 {
                     while (iNumRead < iStringEnd)
                     {
-                        if (BufferA[iNumRead] == 10 && IsLineFeed(BufferA, iNumRead, iStringEnd, PositionCounter, LineFeed)) //LF - line feed: new line
+                        if (BufferA[iNumRead] == 10 && IsLineFeed(BufferA, iNumRead, iStringEnd, PositionCounter, LineFeed, iLineFeedAt)) //LF - line feed: new line
                         {
                             bLineProcessed = true;
                             break;
@@ -199,7 +200,7 @@ class LineReader
                         break;
 
                     // Steps past the LF so it is not part of the next line.
-                    iNumRead += LineFeed.Length - Array.IndexOf(LineFeed, (byte)10);
+                    iNumRead += LineFeed.Length - iLineFeedAt;
                     iStringStart = iNumRead;
                 }
 
@@ -223,13 +224,13 @@ class LineReader
     }
 
     /// <summary>
-    /// True when the LF byte at iPos belongs to a whole LF character (LineFeed) that starts on a
-    /// character boundary of the text; bytes of it outside the buffer's iCount bytes are not
-    /// looked at.
+    /// True when the LF byte at iPos belongs to a whole LF character (LineFeed, whose LF byte is
+    /// at iLineFeedAt) that starts on a character boundary of the text; bytes of it outside the
+    /// buffer's iCount bytes are not looked at.
     /// </summary>
-    private static bool IsLineFeed(byte[] Buffer, int iPos, int iCount, Int64 iBufferPosition, byte[] LineFeed)
+    private static bool IsLineFeed(byte[] Buffer, int iPos, int iCount, Int64 iBufferPosition, byte[] LineFeed, int iLineFeedAt)
     {
-        int iStart = iPos - Array.IndexOf(LineFeed, (byte)10);
+        int iStart = iPos - iLineFeedAt;
         if ((iBufferPosition + iStart) % LineFeed.Length != 0)
             return false;
         for (int i = 0; i < LineFeed.Length; i++)
