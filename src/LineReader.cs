@@ -248,9 +248,9 @@ class LineReader
         // too.
         priv_Lines.Clear();
 
-        FileProcessorResult fpfvReturn = FileProcessor(sFilename, encFileEncoding, bDetectFileEncoding, ReadLines_LineProcessor);
+        FileProcessorResult fprReturn = FileProcessor(sFilename, encFileEncoding, bDetectFileEncoding, ReadLines_LineProcessor);
         // Any failure or early break gives null, never a partial list.
-        if (fpfvReturn.ErrorCode != FileProcessorErrorCode.Success)
+        if (fprReturn.ErrorCode != FileProcessorErrorCode.Success)
             return null;
 
         return priv_Lines;
