@@ -103,7 +103,7 @@ using System.Text.RegularExpressions;
             catch { }
 
             // Check
-            iIndex = cmbComboBox.Items.IndexOf((object)CurrentLanguage);
+            iIndex = cmbComboBox.Items.IndexOf(CurrentLanguage);
             if (iIndex < 0 || iIndex >= cmbComboBox.Items.Count)
                 iIndex = 0;
 
@@ -191,7 +191,7 @@ using System.Text.RegularExpressions;
                 sr = new System.IO.StreamReader(sLanguageFile);
                 while (!sr.EndOfStream)
                 {
-                    sLine = sr.ReadLine().TrimStart((char[])null);
+                    sLine = sr.ReadLine().TrimStart();
                     if (sLine != "" && !sLine.StartsWith("#") && !sLine.StartsWith("//")
                         && !sLine.StartsWith("'"))
                     {
@@ -202,7 +202,7 @@ using System.Text.RegularExpressions;
                         if (iPos >= 0)
                         {
                             sID = sLine.Substring(0, iPos);
-                            sValue = sLine.Substring(iPos + 1).TrimStart((char[])null);
+                            sValue = sLine.Substring(iPos + 1).TrimStart();
                             sValue = FormatLangStr(sValue);
                             try
                             {
@@ -260,8 +260,7 @@ using System.Text.RegularExpressions;
             sValue = sValue.Replace("{{}", "\x01");
             sValue = sValue.Replace("{}}", "\x02");
             // Replace parameters
-            string sSearch = sParams;
-            string[] sArray = sSearch.Split('\0');
+            string[] sArray = sParams.Split('\0');
             int iIndex;
             if (sArray.Length > 0)
             {
