@@ -6,7 +6,7 @@ namespace HttpLogStat
     public partial class formProfile : Form
     {
         public string pubProfileFileName = "";
-        public string privOutputTemplate = "";
+        private string privOutputTemplate = "";
 
         public formProfile()
         {
