@@ -246,7 +246,7 @@ namespace HttpLogStat
 						SetStatus(1, Lng.Str("Main.ssStatus.ProcessFile",
 							"Verarbeite Datei \"{0}\"...", FileNames[i]));
 
-						SetStatus((byte)2,
+						SetStatus(2,
 							Lng.Str("Main.lblProgress.ProcessFile",
 							"Verarbeite Datei {0} von {1}",
 							(i+1).ToString("#,##0") + '\0' +
@@ -330,7 +330,7 @@ namespace HttpLogStat
 						SetStatus(1, Lng.Str("Main.ssStatus.ProcessFile",
 							"Verarbeite Datei \"{0}\"...", FileNames[i]));
 
-						SetStatus((byte)2,
+						SetStatus(2,
 							Lng.Str("Main.lblProgress.ProcessFile",
 							"Verarbeite Datei {0} von {1}",
 							(i+1).ToString("#,##0") + '\0' + 
@@ -596,7 +596,7 @@ namespace HttpLogStat
 			// Profil duplizieren
 			formProfile frmSetup = new formProfile();
 			frmSetup.pubIsEditDialog = false;
-			frmSetup.pubProfileFileName = (string)HlpMain.Pofiles[iIndex].FileName;
+			frmSetup.pubProfileFileName = HlpMain.Pofiles[iIndex].FileName;
 
 			if (frmSetup.ShowDialog(this) == DialogResult.OK)
 			{
@@ -625,7 +625,7 @@ namespace HttpLogStat
 			// Profil bearbeiten
 			formProfile frmSetup = new formProfile();
 			frmSetup.pubIsEditDialog = true;
-			frmSetup.pubProfileFileName = (string)HlpMain.Pofiles[iIndex].FileName;
+			frmSetup.pubProfileFileName = HlpMain.Pofiles[iIndex].FileName;
 
 			if (frmSetup.ShowDialog(this) == DialogResult.OK)
 			{
@@ -662,7 +662,7 @@ namespace HttpLogStat
 				{
 					// The list is rebuilt afterwards even when deletion fails, so it always
 					// matches the profile files found on disk.
-					File.Delete((string)HlpMain.Pofiles[iIndex].FileName);
+					File.Delete(HlpMain.Pofiles[iIndex].FileName);
 				}
 				catch
 				{
