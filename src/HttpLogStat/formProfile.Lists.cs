@@ -370,8 +370,7 @@ namespace HttpLogStat
             if (this.lvWatchList.SelectedItems[0].Tag == null)
                 return;
             int iSelIndex = (int)this.lvWatchList.SelectedItems[0].Tag;
-            int iWatchTableID = this.cmbWatchTable.SelectedIndex;
-            switch (iWatchTableID)
+            switch (this.cmbWatchTable.SelectedIndex)
             {
                 case 0:
                     frm.pubWatchEntry = this.profile.WatchedHosts[iSelIndex];

@@ -76,8 +76,7 @@ namespace HttpLogStat
             
             // Only format 1 selects the user-defined string; any other stored value, including
             // unknown ones, falls back to the default format.
-            int fmt = profile.LogFileFormat;
-            if (fmt == 1)
+            if (profile.LogFileFormat == 1)
             {
                 rbLogFileFmtUserDefString.Checked = true;
             }
