@@ -358,8 +358,8 @@ namespace HttpLogStat
             this.priv_VersionString = System.Text.RegularExpressions.Regex.Replace(Application.ProductVersion, @"(\.0)+$", "");
             // An empty CurrentLanguage means the built-in texts, which are treated as German.
             // priv_IsLanguageGerman depends on this exact name.
-            this.priv_LanguageName = (Lng.CurrentLanguage == "") ? "Deutsch (intern)" : Lng.CurrentLanguage;
-            this.priv_IsLanguageGerman = (this.priv_LanguageName == "Deutsch (intern)");
+            this.priv_LanguageName = (Lng.CurrentLanguage == "") ? Lng.DefaultLanguageName : Lng.CurrentLanguage;
+            this.priv_IsLanguageGerman = (this.priv_LanguageName == Lng.DefaultLanguageName);
             this.priv_HtmlLinkTitle = Lng.Str("About.Link.Title.Website", "Webseite besuchen");
 
             // Info dialog

@@ -101,7 +101,7 @@ namespace HttpLogStat
 			lblLanguage.Text = Lng.CurrentLanguage;
 			// An empty language name means the built-in German texts are active, since no language
 			// file is loaded.
-			if (Lng.CurrentLanguage == "") lblLanguage.Text = "Deutsch (intern)";
+			if (Lng.CurrentLanguage == "") lblLanguage.Text = Lng.DefaultLanguageName;
 			// "Übersetzer:"
 			lblTranslator.Text = Lng.Str("About.lblTranslator", "Übersetzer:");
 			// Übersetzer Name
