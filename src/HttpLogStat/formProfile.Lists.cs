@@ -7,8 +7,8 @@ namespace HttpLogStat
             this.lvIgnoreLines.Items.Clear();
 
             System.Windows.Forms.ListViewItem lsvNewItem;
-            string sFieldPattern = "";
-            string sReadRegExPattern = "";
+            string sFieldCaption = "";
+            string sCaseSensitive = "";
             for (int iItemNr = 0; iItemNr < this.profile.IgnoreLines.Count; iItemNr++)
             {
                 lsvNewItem = new System.Windows.Forms.ListViewItem();
@@ -17,36 +17,36 @@ namespace HttpLogStat
                 switch (this.profile.IgnoreLines[iItemNr].FieldID)
                 {
                     case ' ':
-                        sFieldPattern = Lng.Str("Profile.lvIgnoreLines.FullLine", "Ganze Zeile");
+                        sFieldCaption = Lng.Str("Profile.lvIgnoreLines.FullLine", "Ganze Zeile");
                         break;
                     case 'R':
-                        sFieldPattern = Lng.Str("Profile.lvIgnoreLines.Referrer", "Referrer");
+                        sFieldCaption = Lng.Str("Profile.lvIgnoreLines.Referrer", "Referrer");
                         break;
                     case 'h':
-                        sFieldPattern = Lng.Str("Profile.lvIgnoreLines.Host", "Host");
+                        sFieldCaption = Lng.Str("Profile.lvIgnoreLines.Host", "Host");
                         break;
                     case 'f':
-                        sFieldPattern = Lng.Str("Profile.lvIgnoreLines.Request", "Anfrage");
+                        sFieldCaption = Lng.Str("Profile.lvIgnoreLines.Request", "Anfrage");
                         break;
                     case 'U':
-                        sFieldPattern = Lng.Str("Profile.lvIgnoreLines.UserAgent", "User-Agent");
+                        sFieldCaption = Lng.Str("Profile.lvIgnoreLines.UserAgent", "User-Agent");
                         break;
                     default:
-                        sFieldPattern = "";
+                        sFieldCaption = "";
                         break;
                 }
 
-                lsvNewItem.Text = sFieldPattern;
+                lsvNewItem.Text = sFieldCaption;
                 lsvNewItem.SubItems.Add(this.profile.IgnoreLines[iItemNr].RegExPattern.ToString());
                 if ((this.profile.IgnoreLines[iItemNr].RegExPattern.Options & System.Text.RegularExpressions.RegexOptions.IgnoreCase) == System.Text.RegularExpressions.RegexOptions.IgnoreCase)
                 {
-                    sReadRegExPattern = Lng.Str("General.No", "Nein");
+                    sCaseSensitive = Lng.Str("General.No", "Nein");
                 }
                 else
                 {
-                    sReadRegExPattern = Lng.Str("General.Yes", "Ja");
+                    sCaseSensitive = Lng.Str("General.Yes", "Ja");
                 }
-                lsvNewItem.SubItems.Add(sReadRegExPattern);
+                lsvNewItem.SubItems.Add(sCaseSensitive);
 
                 this.lvIgnoreLines.Items.Add(lsvNewItem);
             }
@@ -173,8 +173,8 @@ namespace HttpLogStat
             this.lvIncludeLines.Items.Clear();
 
             System.Windows.Forms.ListViewItem lsvNewItem;
-            string sFieldPattern = "";
-            string sReadRegExPattern = "";
+            string sFieldCaption = "";
+            string sCaseSensitive = "";
             for (int iItemNr = 0; iItemNr < this.profile.IncludeLines.Count; iItemNr++)
             {
                 lsvNewItem = new System.Windows.Forms.ListViewItem();
@@ -183,36 +183,36 @@ namespace HttpLogStat
                 switch (this.profile.IncludeLines[iItemNr].FieldID)
                 {
                     case ' ':
-                        sFieldPattern = Lng.Str("Profile.lvIncludeLines.FullLine", "Ganze Zeile");
+                        sFieldCaption = Lng.Str("Profile.lvIncludeLines.FullLine", "Ganze Zeile");
                         break;
                     case 'R':
-                        sFieldPattern = Lng.Str("Profile.lvIncludeLines.Referrer", "Referrer");
+                        sFieldCaption = Lng.Str("Profile.lvIncludeLines.Referrer", "Referrer");
                         break;
                     case 'h':
-                        sFieldPattern = Lng.Str("Profile.lvIncludeLines.Host", "Host");
+                        sFieldCaption = Lng.Str("Profile.lvIncludeLines.Host", "Host");
                         break;
                     case 'f':
-                        sFieldPattern = Lng.Str("Profile.lvIncludeLines.Request", "Anfrage");
+                        sFieldCaption = Lng.Str("Profile.lvIncludeLines.Request", "Anfrage");
                         break;
                     case 'U':
-                        sFieldPattern = Lng.Str("Profile.lvIncludeLines.UserAgent", "User-Agent");
+                        sFieldCaption = Lng.Str("Profile.lvIncludeLines.UserAgent", "User-Agent");
                         break;
                     default:
-                        sFieldPattern = "";
+                        sFieldCaption = "";
                         break;
                 }
 
-                lsvNewItem.Text = sFieldPattern;
+                lsvNewItem.Text = sFieldCaption;
                 lsvNewItem.SubItems.Add(this.profile.IncludeLines[iItemNr].RegExPattern.ToString());
                 if ((this.profile.IncludeLines[iItemNr].RegExPattern.Options & System.Text.RegularExpressions.RegexOptions.IgnoreCase) == System.Text.RegularExpressions.RegexOptions.IgnoreCase)
                 {
-                    sReadRegExPattern = Lng.Str("General.No", "Nein");
+                    sCaseSensitive = Lng.Str("General.No", "Nein");
                 }
                 else
                 {
-                    sReadRegExPattern = Lng.Str("General.Yes", "Ja");
+                    sCaseSensitive = Lng.Str("General.Yes", "Ja");
                 }
-                lsvNewItem.SubItems.Add(sReadRegExPattern);
+                lsvNewItem.SubItems.Add(sCaseSensitive);
 
                 this.lvIncludeLines.Items.Add(lsvNewItem);
             }
@@ -538,7 +538,7 @@ namespace HttpLogStat
                 iSelIndex = lstListToRead.Count - 1;
 
             System.Windows.Forms.ListViewItem lsvNewItem;
-            string sReadRegExPattern = "";
+            string sCaseSensitive = "";
             for (int iItemNr = 0; iItemNr < lstListToRead.Count; iItemNr++)
             {
                 lsvNewItem = new System.Windows.Forms.ListViewItem();
@@ -548,13 +548,13 @@ namespace HttpLogStat
                 lsvNewItem.SubItems.Add(lstListToRead[iItemNr].RegExPattern.ToString());
                 if ((lstListToRead[iItemNr].RegExPattern.Options & System.Text.RegularExpressions.RegexOptions.IgnoreCase) == System.Text.RegularExpressions.RegexOptions.IgnoreCase)
                 {
-                    sReadRegExPattern = Lng.Str("General.No", "Nein");
+                    sCaseSensitive = Lng.Str("General.No", "Nein");
                 }
                 else
                 {
-                    sReadRegExPattern = Lng.Str("General.Yes", "Ja");
+                    sCaseSensitive = Lng.Str("General.Yes", "Ja");
                 }
-                lsvNewItem.SubItems.Add(sReadRegExPattern);
+                lsvNewItem.SubItems.Add(sCaseSensitive);
 
                 this.lvWatchList.Items.Add(lsvNewItem);
             }
