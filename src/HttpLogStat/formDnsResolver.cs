@@ -897,16 +897,16 @@ namespace HttpLogStat
                 DnsResolverList.Clear();
 
                 // get list
-                DnsResolver.CDnsEntry myDnsResolver;
+                DnsResolver.CDnsEntry myDnsEntry;
                 foreach (DictionaryEntry hash in DnsResolver.DnsResolverHashtable)
                 {
-                    myDnsResolver = (DnsResolver.CDnsEntry)hash.Value;
+                    myDnsEntry = (DnsResolver.CDnsEntry)hash.Value;
                     // Only entries that were never tried (ErrorCount <= 0) are collected here.
                     // Entries that already failed belong to btnResolveErrors_Click, so the two
                     // buttons never process the same entry.
-                    if (myDnsResolver.Resolved == false && myDnsResolver.ErrorCount <= 0)
+                    if (myDnsEntry.Resolved == false && myDnsEntry.ErrorCount <= 0)
                     {
-                        DnsResolverList.Add(myDnsResolver);
+                        DnsResolverList.Add(myDnsEntry);
                     }
                 }
 
@@ -925,12 +925,12 @@ namespace HttpLogStat
 
                 for (int i = 0; i < DnsResolverList.Count; i++)
                 {
-                    myDnsResolver = DnsResolverList[i];
+                    myDnsEntry = DnsResolverList[i];
 
                     // Resolution runs synchronously on the UI thread, so each call can block the
                     // dialog for up to the timeout in milliseconds. The DoEvents calls in this
                     // loop are what keep the Cancel button and status bar responsive.
-                    DnsResolver.ResolveIP(myDnsResolver.IPAddress, (int)nudTimeout.Value);
+                    DnsResolver.ResolveIP(myDnsEntry.IPAddress, (int)nudTimeout.Value);
                     Application.DoEvents();
 
                     // show progress
@@ -998,15 +998,15 @@ namespace HttpLogStat
                 DnsResolverList.Clear();
 
                 // get list
-                DnsResolver.CDnsEntry myDnsResolver;
+                DnsResolver.CDnsEntry myDnsEntry;
                 foreach (DictionaryEntry hash in DnsResolver.DnsResolverHashtable)
                 {
-                    myDnsResolver = (DnsResolver.CDnsEntry)hash.Value;
+                    myDnsEntry = (DnsResolver.CDnsEntry)hash.Value;
                     // This is the counterpart of the filter in btnResolve_Click. It takes only
                     // unresolved entries that have failed at least once.
-                    if (myDnsResolver.Resolved == false && myDnsResolver.ErrorCount > 0)
+                    if (myDnsEntry.Resolved == false && myDnsEntry.ErrorCount > 0)
                     {
-                        DnsResolverList.Add(myDnsResolver);
+                        DnsResolverList.Add(myDnsEntry);
                     }
                 }
 
@@ -1022,9 +1022,9 @@ namespace HttpLogStat
 
                 for (int i = 0; i < DnsResolverList.Count; i++)
                 {
-                    myDnsResolver = DnsResolverList[i];
+                    myDnsEntry = DnsResolverList[i];
 
-                    DnsResolver.ResolveIP(myDnsResolver.IPAddress, (int)nudTimeout.Value);
+                    DnsResolver.ResolveIP(myDnsEntry.IPAddress, (int)nudTimeout.Value);
                     Application.DoEvents();
 
                     // show progress
