@@ -145,10 +145,10 @@ namespace HttpLogStat
 				}
 
 				// Protokolldateiformat auswerten
-				string[,] formi = null;
+				string[,] saUserDefFormat = null;
 				string sErr = "";
 				// iRet stays 0 when the profile has no user-defined format (LogFileFormat != 1),
-				// so the error check below passes and formi stays null.
+				// so the error check below passes and saUserDefFormat stays null.
 				int iRet = 0;
 
 				if (Profile.LogFileFormat == 1)
@@ -166,7 +166,7 @@ namespace HttpLogStat
 						sTmp = HlpMain.ConvertIISLogFileFormatString(sTmp);
 					}
 
-					iRet = HlpMain.ParseLogFileFormatString(sTmp, out formi, out sErr);
+					iRet = HlpMain.ParseLogFileFormatString(sTmp, out saUserDefFormat, out sErr);
 				}
 
 				if (iRet < 0)
@@ -219,7 +219,7 @@ namespace HttpLogStat
 
 				// Profil übergeben übergeben und initialisieren
 				LP.Profile = Profile;
-				LP.UserDefFormat = formi;
+				LP.UserDefFormat = saUserDefFormat;
 				// Set per run before Clear and InitializeProfile. The multi-file branch overrides
 				// it to true, because each file gets its own report.
 				LP.IsSingleFile = FileNames.Length == 1;
@@ -696,16 +696,16 @@ namespace HttpLogStat
 
 		private void mnuHelpHelp_Click(object sender, EventArgs e)
 		{
-			string StrText;
+			string sHelpFile;
 
 			// The language file may name its own help file. It falls back to the default .chm when
 			// that file does not exist.
-			StrText = Fnc.ExpandEnvVars(Lng.Str("Language.HelpFile", HlpMain.Settings.Config.AppPath + "HttpLogStat.chm"));
+			sHelpFile = Fnc.ExpandEnvVars(Lng.Str("Language.HelpFile", HlpMain.Settings.Config.AppPath + "HttpLogStat.chm"));
 
 			// Sprachspezifische Hilfedatei vorhanden?
-			if (!File.Exists(StrText))
+			if (!File.Exists(sHelpFile))
 			{
-				StrText = HlpMain.Settings.Config.AppPath + "HttpLogStat.chm";
+				sHelpFile = HlpMain.Settings.Config.AppPath + "HttpLogStat.chm";
 			}
 
 			try
@@ -713,7 +713,7 @@ namespace HttpLogStat
 				Process pPro = new Process();
 
 				pPro.StartInfo.FileName = "hh.exe";
-				pPro.StartInfo.Arguments = "\"" + StrText + "\"";
+				pPro.StartInfo.Arguments = "\"" + sHelpFile + "\"";
 				pPro.StartInfo.WindowStyle = ProcessWindowStyle.Maximized;
 				pPro.StartInfo.UseShellExecute = true;
 				pPro.Start();
@@ -721,7 +721,7 @@ namespace HttpLogStat
 			catch
 			{
 				MessageBox.Show(this, 
-					Lng.Str("General.MsgNoHelpText", "Die Hilfedatei \"{0}\" konnte nicht geöffnet werden.", StrText),
+					Lng.Str("General.MsgNoHelpText", "Die Hilfedatei \"{0}\" konnte nicht geöffnet werden.", sHelpFile),
 					Lng.Str("General.MsgNoHelpTitle", "Keine Hilfe verfügbar"),
 					MessageBoxButtons.OK,
 					MessageBoxIcon.Error);
