@@ -133,16 +133,16 @@ namespace HttpLogStat
             if (iSelIndex < 1)
                 return;
 
-            System.Windows.Forms.ListViewItem lsvNewItem = this.lvIgnoreLines.Items[iSelIndex];
+            System.Windows.Forms.ListViewItem lsvMovedItem = this.lvIgnoreLines.Items[iSelIndex];
             this.lvIgnoreLines.Items.RemoveAt(iSelIndex);
-            this.lvIgnoreLines.Items.Insert(iSelIndex - 1, lsvNewItem);
+            this.lvIgnoreLines.Items.Insert(iSelIndex - 1, lsvMovedItem);
             this.lvIgnoreLines.Items[iSelIndex - 1].Tag = iSelIndex - 1;
             this.lvIgnoreLines.Items[iSelIndex].Tag = iSelIndex;
             this.lvIgnoreLines.Items[iSelIndex - 1].Selected = true;
             this.lvIgnoreLines.Items[iSelIndex - 1].Focused = true;
-            HlpMain.CProfileIncludeIgnoreLines pfevNewEntry = this.profile.IgnoreLines[iSelIndex];
+            HlpMain.CProfileIncludeIgnoreLines objMovedEntry = this.profile.IgnoreLines[iSelIndex];
             this.profile.IgnoreLines.RemoveAt(iSelIndex);
-            this.profile.IgnoreLines.Insert(iSelIndex - 1, pfevNewEntry);
+            this.profile.IgnoreLines.Insert(iSelIndex - 1, objMovedEntry);
         }
         private void pmnuIgnoreLinesDown_Click(object sender, System.EventArgs e)
         {
@@ -150,16 +150,16 @@ namespace HttpLogStat
             if (iSelIndex >= this.lvIgnoreLines.Items.Count - 1)
                 return;
 
-            System.Windows.Forms.ListViewItem lsvNewItem = this.lvIgnoreLines.Items[iSelIndex];
+            System.Windows.Forms.ListViewItem lsvMovedItem = this.lvIgnoreLines.Items[iSelIndex];
             this.lvIgnoreLines.Items.RemoveAt(iSelIndex);
-            this.lvIgnoreLines.Items.Insert(iSelIndex + 1, lsvNewItem);
+            this.lvIgnoreLines.Items.Insert(iSelIndex + 1, lsvMovedItem);
             this.lvIgnoreLines.Items[iSelIndex + 1].Tag = iSelIndex + 1;
             this.lvIgnoreLines.Items[iSelIndex].Tag = iSelIndex;
             this.lvIgnoreLines.Items[iSelIndex + 1].Selected = true;
             this.lvIgnoreLines.Items[iSelIndex + 1].Focused = true;
-            HlpMain.CProfileIncludeIgnoreLines pfevNewEntry = this.profile.IgnoreLines[iSelIndex];
+            HlpMain.CProfileIncludeIgnoreLines objMovedEntry = this.profile.IgnoreLines[iSelIndex];
             this.profile.IgnoreLines.RemoveAt(iSelIndex);
-            this.profile.IgnoreLines.Insert(iSelIndex + 1, pfevNewEntry);
+            this.profile.IgnoreLines.Insert(iSelIndex + 1, objMovedEntry);
         }
         private void lvIgnoreLines_DoubleClick(object sender, System.EventArgs e)
         {
@@ -299,16 +299,16 @@ namespace HttpLogStat
             if (iSelIndex < 1)
                 return;
 
-            System.Windows.Forms.ListViewItem lsvNewItem = this.lvIncludeLines.Items[iSelIndex];
+            System.Windows.Forms.ListViewItem lsvMovedItem = this.lvIncludeLines.Items[iSelIndex];
             this.lvIncludeLines.Items.RemoveAt(iSelIndex);
-            this.lvIncludeLines.Items.Insert(iSelIndex - 1, lsvNewItem);
+            this.lvIncludeLines.Items.Insert(iSelIndex - 1, lsvMovedItem);
             this.lvIncludeLines.Items[iSelIndex - 1].Tag = iSelIndex - 1;
             this.lvIncludeLines.Items[iSelIndex].Tag = iSelIndex;
             this.lvIncludeLines.Items[iSelIndex - 1].Selected = true;
             this.lvIncludeLines.Items[iSelIndex - 1].Focused = true;
-            HlpMain.CProfileIncludeIgnoreLines pfevNewEntry = this.profile.IncludeLines[iSelIndex];
+            HlpMain.CProfileIncludeIgnoreLines objMovedEntry = this.profile.IncludeLines[iSelIndex];
             this.profile.IncludeLines.RemoveAt(iSelIndex);
-            this.profile.IncludeLines.Insert(iSelIndex - 1, pfevNewEntry);
+            this.profile.IncludeLines.Insert(iSelIndex - 1, objMovedEntry);
         }
         private void pmnuIncludeLinesDown_Click(object sender, System.EventArgs e)
         {
@@ -316,16 +316,16 @@ namespace HttpLogStat
             if (iSelIndex >= this.lvIncludeLines.Items.Count - 1)
                 return;
 
-            System.Windows.Forms.ListViewItem lsvNewItem = this.lvIncludeLines.Items[iSelIndex];
+            System.Windows.Forms.ListViewItem lsvMovedItem = this.lvIncludeLines.Items[iSelIndex];
             this.lvIncludeLines.Items.RemoveAt(iSelIndex);
-            this.lvIncludeLines.Items.Insert(iSelIndex + 1, lsvNewItem);
+            this.lvIncludeLines.Items.Insert(iSelIndex + 1, lsvMovedItem);
             this.lvIncludeLines.Items[iSelIndex + 1].Tag = iSelIndex + 1;
             this.lvIncludeLines.Items[iSelIndex].Tag = iSelIndex;
             this.lvIncludeLines.Items[iSelIndex + 1].Selected = true;
             this.lvIncludeLines.Items[iSelIndex + 1].Focused = true;
-            HlpMain.CProfileIncludeIgnoreLines pfevNewEntry = this.profile.IncludeLines[iSelIndex];
+            HlpMain.CProfileIncludeIgnoreLines objMovedEntry = this.profile.IncludeLines[iSelIndex];
             this.profile.IncludeLines.RemoveAt(iSelIndex);
-            this.profile.IncludeLines.Insert(iSelIndex + 1, pfevNewEntry);
+            this.profile.IncludeLines.Insert(iSelIndex + 1, objMovedEntry);
         }
         private void lvIncludeLines_DoubleClick(object sender, System.EventArgs e)
         {
@@ -436,23 +436,23 @@ namespace HttpLogStat
             {
                 case 0:
                     {
-                        HlpMain.CProfileWatchEntry pfevNewEntry = this.profile.WatchedHosts[iSelIndex];
+                        HlpMain.CProfileWatchEntry objMovedEntry = this.profile.WatchedHosts[iSelIndex];
                         this.profile.WatchedHosts.RemoveAt(iSelIndex);
-                        this.profile.WatchedHosts.Insert(iSelIndex - 1, pfevNewEntry);
+                        this.profile.WatchedHosts.Insert(iSelIndex - 1, objMovedEntry);
                     }
                     break;
                 case 1:
                     {
-                        HlpMain.CProfileWatchEntry pfevNewEntry = this.profile.WatchedReferrerSites[iSelIndex];
+                        HlpMain.CProfileWatchEntry objMovedEntry = this.profile.WatchedReferrerSites[iSelIndex];
                         this.profile.WatchedReferrerSites.RemoveAt(iSelIndex);
-                        this.profile.WatchedReferrerSites.Insert(iSelIndex - 1, pfevNewEntry);
+                        this.profile.WatchedReferrerSites.Insert(iSelIndex - 1, objMovedEntry);
                     }
                     break;
                 case 2:
                     {
-                        HlpMain.CProfileWatchEntry pfevNewEntry = this.profile.WatchedReferrerPages[iSelIndex];
+                        HlpMain.CProfileWatchEntry objMovedEntry = this.profile.WatchedReferrerPages[iSelIndex];
                         this.profile.WatchedReferrerPages.RemoveAt(iSelIndex);
-                        this.profile.WatchedReferrerPages.Insert(iSelIndex - 1, pfevNewEntry);
+                        this.profile.WatchedReferrerPages.Insert(iSelIndex - 1, objMovedEntry);
                     }
                     break;
             }
@@ -466,23 +466,23 @@ namespace HttpLogStat
             {
                 case 0:
                     {
-                        HlpMain.CProfileWatchEntry pfevNewEntry = this.profile.WatchedHosts[iSelIndex];
+                        HlpMain.CProfileWatchEntry objMovedEntry = this.profile.WatchedHosts[iSelIndex];
                         this.profile.WatchedHosts.RemoveAt(iSelIndex);
-                        this.profile.WatchedHosts.Insert(iSelIndex + 1, pfevNewEntry);
+                        this.profile.WatchedHosts.Insert(iSelIndex + 1, objMovedEntry);
                     }
                     break;
                 case 1:
                     {
-                        HlpMain.CProfileWatchEntry pfevNewEntry = this.profile.WatchedReferrerSites[iSelIndex];
+                        HlpMain.CProfileWatchEntry objMovedEntry = this.profile.WatchedReferrerSites[iSelIndex];
                         this.profile.WatchedReferrerSites.RemoveAt(iSelIndex);
-                        this.profile.WatchedReferrerSites.Insert(iSelIndex + 1, pfevNewEntry);
+                        this.profile.WatchedReferrerSites.Insert(iSelIndex + 1, objMovedEntry);
                     }
                     break;
                 case 2:
                     {
-                        HlpMain.CProfileWatchEntry pfevNewEntry = this.profile.WatchedReferrerPages[iSelIndex];
+                        HlpMain.CProfileWatchEntry objMovedEntry = this.profile.WatchedReferrerPages[iSelIndex];
                         this.profile.WatchedReferrerPages.RemoveAt(iSelIndex);
-                        this.profile.WatchedReferrerPages.Insert(iSelIndex + 1, pfevNewEntry);
+                        this.profile.WatchedReferrerPages.Insert(iSelIndex + 1, objMovedEntry);
                     }
                     break;
             }
