@@ -7,8 +7,8 @@ namespace HttpLogStat
             this.lvIgnoreLines.Items.Clear();
 
             System.Windows.Forms.ListViewItem lsvNewItem;
-            string sFieldPattern = "";
-            string sReadRegExPattern = "";
+            string sFieldCaption = "";
+            string sCaseSensitive = "";
             for (int iItemNr = 0; iItemNr < this.profile.IgnoreLines.Count; iItemNr++)
             {
                 lsvNewItem = new System.Windows.Forms.ListViewItem();
@@ -17,36 +17,36 @@ namespace HttpLogStat
                 switch (this.profile.IgnoreLines[iItemNr].FieldID)
                 {
                     case ' ':
-                        sFieldPattern = Lng.Str("Profile.lvIgnoreLines.FullLine", "Ganze Zeile");
+                        sFieldCaption = Lng.Str("Profile.lvIgnoreLines.FullLine", "Ganze Zeile");
                         break;
                     case 'R':
-                        sFieldPattern = Lng.Str("Profile.lvIgnoreLines.Referrer", "Referrer");
+                        sFieldCaption = Lng.Str("Profile.lvIgnoreLines.Referrer", "Referrer");
                         break;
                     case 'h':
-                        sFieldPattern = Lng.Str("Profile.lvIgnoreLines.Host", "Host");
+                        sFieldCaption = Lng.Str("Profile.lvIgnoreLines.Host", "Host");
                         break;
                     case 'f':
-                        sFieldPattern = Lng.Str("Profile.lvIgnoreLines.Request", "Anfrage");
+                        sFieldCaption = Lng.Str("Profile.lvIgnoreLines.Request", "Anfrage");
                         break;
                     case 'U':
-                        sFieldPattern = Lng.Str("Profile.lvIgnoreLines.UserAgent", "User-Agent");
+                        sFieldCaption = Lng.Str("Profile.lvIgnoreLines.UserAgent", "User-Agent");
                         break;
                     default:
-                        sFieldPattern = "";
+                        sFieldCaption = "";
                         break;
                 }
 
-                lsvNewItem.Text = sFieldPattern;
+                lsvNewItem.Text = sFieldCaption;
                 lsvNewItem.SubItems.Add(this.profile.IgnoreLines[iItemNr].RegExPattern.ToString());
                 if ((this.profile.IgnoreLines[iItemNr].RegExPattern.Options & System.Text.RegularExpressions.RegexOptions.IgnoreCase) == System.Text.RegularExpressions.RegexOptions.IgnoreCase)
                 {
-                    sReadRegExPattern = Lng.Str("General.No", "Nein");
+                    sCaseSensitive = Lng.Str("General.No", "Nein");
                 }
                 else
                 {
-                    sReadRegExPattern = Lng.Str("General.Yes", "Ja");
+                    sCaseSensitive = Lng.Str("General.Yes", "Ja");
                 }
-                lsvNewItem.SubItems.Add(sReadRegExPattern);
+                lsvNewItem.SubItems.Add(sCaseSensitive);
 
                 this.lvIgnoreLines.Items.Add(lsvNewItem);
             }
@@ -133,16 +133,16 @@ namespace HttpLogStat
             if (iSelIndex < 1)
                 return;
 
-            System.Windows.Forms.ListViewItem lsvNewItem = this.lvIgnoreLines.Items[iSelIndex];
+            System.Windows.Forms.ListViewItem lsvMovedItem = this.lvIgnoreLines.Items[iSelIndex];
             this.lvIgnoreLines.Items.RemoveAt(iSelIndex);
-            this.lvIgnoreLines.Items.Insert(iSelIndex - 1, lsvNewItem);
+            this.lvIgnoreLines.Items.Insert(iSelIndex - 1, lsvMovedItem);
             this.lvIgnoreLines.Items[iSelIndex - 1].Tag = iSelIndex - 1;
             this.lvIgnoreLines.Items[iSelIndex].Tag = iSelIndex;
             this.lvIgnoreLines.Items[iSelIndex - 1].Selected = true;
             this.lvIgnoreLines.Items[iSelIndex - 1].Focused = true;
-            HlpMain.CProfileIncludeIgnoreLines pfevNewEntry = this.profile.IgnoreLines[iSelIndex];
+            HlpMain.CProfileIncludeIgnoreLines objMovedEntry = this.profile.IgnoreLines[iSelIndex];
             this.profile.IgnoreLines.RemoveAt(iSelIndex);
-            this.profile.IgnoreLines.Insert(iSelIndex - 1, pfevNewEntry);
+            this.profile.IgnoreLines.Insert(iSelIndex - 1, objMovedEntry);
         }
         private void pmnuIgnoreLinesDown_Click(object sender, System.EventArgs e)
         {
@@ -150,16 +150,16 @@ namespace HttpLogStat
             if (iSelIndex >= this.lvIgnoreLines.Items.Count - 1)
                 return;
 
-            System.Windows.Forms.ListViewItem lsvNewItem = this.lvIgnoreLines.Items[iSelIndex];
+            System.Windows.Forms.ListViewItem lsvMovedItem = this.lvIgnoreLines.Items[iSelIndex];
             this.lvIgnoreLines.Items.RemoveAt(iSelIndex);
-            this.lvIgnoreLines.Items.Insert(iSelIndex + 1, lsvNewItem);
+            this.lvIgnoreLines.Items.Insert(iSelIndex + 1, lsvMovedItem);
             this.lvIgnoreLines.Items[iSelIndex + 1].Tag = iSelIndex + 1;
             this.lvIgnoreLines.Items[iSelIndex].Tag = iSelIndex;
             this.lvIgnoreLines.Items[iSelIndex + 1].Selected = true;
             this.lvIgnoreLines.Items[iSelIndex + 1].Focused = true;
-            HlpMain.CProfileIncludeIgnoreLines pfevNewEntry = this.profile.IgnoreLines[iSelIndex];
+            HlpMain.CProfileIncludeIgnoreLines objMovedEntry = this.profile.IgnoreLines[iSelIndex];
             this.profile.IgnoreLines.RemoveAt(iSelIndex);
-            this.profile.IgnoreLines.Insert(iSelIndex + 1, pfevNewEntry);
+            this.profile.IgnoreLines.Insert(iSelIndex + 1, objMovedEntry);
         }
         private void lvIgnoreLines_DoubleClick(object sender, System.EventArgs e)
         {
@@ -173,8 +173,8 @@ namespace HttpLogStat
             this.lvIncludeLines.Items.Clear();
 
             System.Windows.Forms.ListViewItem lsvNewItem;
-            string sFieldPattern = "";
-            string sReadRegExPattern = "";
+            string sFieldCaption = "";
+            string sCaseSensitive = "";
             for (int iItemNr = 0; iItemNr < this.profile.IncludeLines.Count; iItemNr++)
             {
                 lsvNewItem = new System.Windows.Forms.ListViewItem();
@@ -183,36 +183,36 @@ namespace HttpLogStat
                 switch (this.profile.IncludeLines[iItemNr].FieldID)
                 {
                     case ' ':
-                        sFieldPattern = Lng.Str("Profile.lvIncludeLines.FullLine", "Ganze Zeile");
+                        sFieldCaption = Lng.Str("Profile.lvIncludeLines.FullLine", "Ganze Zeile");
                         break;
                     case 'R':
-                        sFieldPattern = Lng.Str("Profile.lvIncludeLines.Referrer", "Referrer");
+                        sFieldCaption = Lng.Str("Profile.lvIncludeLines.Referrer", "Referrer");
                         break;
                     case 'h':
-                        sFieldPattern = Lng.Str("Profile.lvIncludeLines.Host", "Host");
+                        sFieldCaption = Lng.Str("Profile.lvIncludeLines.Host", "Host");
                         break;
                     case 'f':
-                        sFieldPattern = Lng.Str("Profile.lvIncludeLines.Request", "Anfrage");
+                        sFieldCaption = Lng.Str("Profile.lvIncludeLines.Request", "Anfrage");
                         break;
                     case 'U':
-                        sFieldPattern = Lng.Str("Profile.lvIncludeLines.UserAgent", "User-Agent");
+                        sFieldCaption = Lng.Str("Profile.lvIncludeLines.UserAgent", "User-Agent");
                         break;
                     default:
-                        sFieldPattern = "";
+                        sFieldCaption = "";
                         break;
                 }
 
-                lsvNewItem.Text = sFieldPattern;
+                lsvNewItem.Text = sFieldCaption;
                 lsvNewItem.SubItems.Add(this.profile.IncludeLines[iItemNr].RegExPattern.ToString());
                 if ((this.profile.IncludeLines[iItemNr].RegExPattern.Options & System.Text.RegularExpressions.RegexOptions.IgnoreCase) == System.Text.RegularExpressions.RegexOptions.IgnoreCase)
                 {
-                    sReadRegExPattern = Lng.Str("General.No", "Nein");
+                    sCaseSensitive = Lng.Str("General.No", "Nein");
                 }
                 else
                 {
-                    sReadRegExPattern = Lng.Str("General.Yes", "Ja");
+                    sCaseSensitive = Lng.Str("General.Yes", "Ja");
                 }
-                lsvNewItem.SubItems.Add(sReadRegExPattern);
+                lsvNewItem.SubItems.Add(sCaseSensitive);
 
                 this.lvIncludeLines.Items.Add(lsvNewItem);
             }
@@ -299,16 +299,16 @@ namespace HttpLogStat
             if (iSelIndex < 1)
                 return;
 
-            System.Windows.Forms.ListViewItem lsvNewItem = this.lvIncludeLines.Items[iSelIndex];
+            System.Windows.Forms.ListViewItem lsvMovedItem = this.lvIncludeLines.Items[iSelIndex];
             this.lvIncludeLines.Items.RemoveAt(iSelIndex);
-            this.lvIncludeLines.Items.Insert(iSelIndex - 1, lsvNewItem);
+            this.lvIncludeLines.Items.Insert(iSelIndex - 1, lsvMovedItem);
             this.lvIncludeLines.Items[iSelIndex - 1].Tag = iSelIndex - 1;
             this.lvIncludeLines.Items[iSelIndex].Tag = iSelIndex;
             this.lvIncludeLines.Items[iSelIndex - 1].Selected = true;
             this.lvIncludeLines.Items[iSelIndex - 1].Focused = true;
-            HlpMain.CProfileIncludeIgnoreLines pfevNewEntry = this.profile.IncludeLines[iSelIndex];
+            HlpMain.CProfileIncludeIgnoreLines objMovedEntry = this.profile.IncludeLines[iSelIndex];
             this.profile.IncludeLines.RemoveAt(iSelIndex);
-            this.profile.IncludeLines.Insert(iSelIndex - 1, pfevNewEntry);
+            this.profile.IncludeLines.Insert(iSelIndex - 1, objMovedEntry);
         }
         private void pmnuIncludeLinesDown_Click(object sender, System.EventArgs e)
         {
@@ -316,16 +316,16 @@ namespace HttpLogStat
             if (iSelIndex >= this.lvIncludeLines.Items.Count - 1)
                 return;
 
-            System.Windows.Forms.ListViewItem lsvNewItem = this.lvIncludeLines.Items[iSelIndex];
+            System.Windows.Forms.ListViewItem lsvMovedItem = this.lvIncludeLines.Items[iSelIndex];
             this.lvIncludeLines.Items.RemoveAt(iSelIndex);
-            this.lvIncludeLines.Items.Insert(iSelIndex + 1, lsvNewItem);
+            this.lvIncludeLines.Items.Insert(iSelIndex + 1, lsvMovedItem);
             this.lvIncludeLines.Items[iSelIndex + 1].Tag = iSelIndex + 1;
             this.lvIncludeLines.Items[iSelIndex].Tag = iSelIndex;
             this.lvIncludeLines.Items[iSelIndex + 1].Selected = true;
             this.lvIncludeLines.Items[iSelIndex + 1].Focused = true;
-            HlpMain.CProfileIncludeIgnoreLines pfevNewEntry = this.profile.IncludeLines[iSelIndex];
+            HlpMain.CProfileIncludeIgnoreLines objMovedEntry = this.profile.IncludeLines[iSelIndex];
             this.profile.IncludeLines.RemoveAt(iSelIndex);
-            this.profile.IncludeLines.Insert(iSelIndex + 1, pfevNewEntry);
+            this.profile.IncludeLines.Insert(iSelIndex + 1, objMovedEntry);
         }
         private void lvIncludeLines_DoubleClick(object sender, System.EventArgs e)
         {
@@ -370,8 +370,7 @@ namespace HttpLogStat
             if (this.lvWatchList.SelectedItems[0].Tag == null)
                 return;
             int iSelIndex = (int)this.lvWatchList.SelectedItems[0].Tag;
-            int iWatchTableID = this.cmbWatchTable.SelectedIndex;
-            switch (iWatchTableID)
+            switch (this.cmbWatchTable.SelectedIndex)
             {
                 case 0:
                     frm.pubWatchEntry = this.profile.WatchedHosts[iSelIndex];
@@ -437,23 +436,23 @@ namespace HttpLogStat
             {
                 case 0:
                     {
-                        HlpMain.CProfileWatchEntry pfevNewEntry = this.profile.WatchedHosts[iSelIndex];
+                        HlpMain.CProfileWatchEntry objMovedEntry = this.profile.WatchedHosts[iSelIndex];
                         this.profile.WatchedHosts.RemoveAt(iSelIndex);
-                        this.profile.WatchedHosts.Insert(iSelIndex - 1, pfevNewEntry);
+                        this.profile.WatchedHosts.Insert(iSelIndex - 1, objMovedEntry);
                     }
                     break;
                 case 1:
                     {
-                        HlpMain.CProfileWatchEntry pfevNewEntry = this.profile.WatchedReferrerSites[iSelIndex];
+                        HlpMain.CProfileWatchEntry objMovedEntry = this.profile.WatchedReferrerSites[iSelIndex];
                         this.profile.WatchedReferrerSites.RemoveAt(iSelIndex);
-                        this.profile.WatchedReferrerSites.Insert(iSelIndex - 1, pfevNewEntry);
+                        this.profile.WatchedReferrerSites.Insert(iSelIndex - 1, objMovedEntry);
                     }
                     break;
                 case 2:
                     {
-                        HlpMain.CProfileWatchEntry pfevNewEntry = this.profile.WatchedReferrerPages[iSelIndex];
+                        HlpMain.CProfileWatchEntry objMovedEntry = this.profile.WatchedReferrerPages[iSelIndex];
                         this.profile.WatchedReferrerPages.RemoveAt(iSelIndex);
-                        this.profile.WatchedReferrerPages.Insert(iSelIndex - 1, pfevNewEntry);
+                        this.profile.WatchedReferrerPages.Insert(iSelIndex - 1, objMovedEntry);
                     }
                     break;
             }
@@ -467,23 +466,23 @@ namespace HttpLogStat
             {
                 case 0:
                     {
-                        HlpMain.CProfileWatchEntry pfevNewEntry = this.profile.WatchedHosts[iSelIndex];
+                        HlpMain.CProfileWatchEntry objMovedEntry = this.profile.WatchedHosts[iSelIndex];
                         this.profile.WatchedHosts.RemoveAt(iSelIndex);
-                        this.profile.WatchedHosts.Insert(iSelIndex + 1, pfevNewEntry);
+                        this.profile.WatchedHosts.Insert(iSelIndex + 1, objMovedEntry);
                     }
                     break;
                 case 1:
                     {
-                        HlpMain.CProfileWatchEntry pfevNewEntry = this.profile.WatchedReferrerSites[iSelIndex];
+                        HlpMain.CProfileWatchEntry objMovedEntry = this.profile.WatchedReferrerSites[iSelIndex];
                         this.profile.WatchedReferrerSites.RemoveAt(iSelIndex);
-                        this.profile.WatchedReferrerSites.Insert(iSelIndex + 1, pfevNewEntry);
+                        this.profile.WatchedReferrerSites.Insert(iSelIndex + 1, objMovedEntry);
                     }
                     break;
                 case 2:
                     {
-                        HlpMain.CProfileWatchEntry pfevNewEntry = this.profile.WatchedReferrerPages[iSelIndex];
+                        HlpMain.CProfileWatchEntry objMovedEntry = this.profile.WatchedReferrerPages[iSelIndex];
                         this.profile.WatchedReferrerPages.RemoveAt(iSelIndex);
-                        this.profile.WatchedReferrerPages.Insert(iSelIndex + 1, pfevNewEntry);
+                        this.profile.WatchedReferrerPages.Insert(iSelIndex + 1, objMovedEntry);
                     }
                     break;
             }
@@ -539,7 +538,7 @@ namespace HttpLogStat
                 iSelIndex = lstListToRead.Count - 1;
 
             System.Windows.Forms.ListViewItem lsvNewItem;
-            string sReadRegExPattern = "";
+            string sCaseSensitive = "";
             for (int iItemNr = 0; iItemNr < lstListToRead.Count; iItemNr++)
             {
                 lsvNewItem = new System.Windows.Forms.ListViewItem();
@@ -549,13 +548,13 @@ namespace HttpLogStat
                 lsvNewItem.SubItems.Add(lstListToRead[iItemNr].RegExPattern.ToString());
                 if ((lstListToRead[iItemNr].RegExPattern.Options & System.Text.RegularExpressions.RegexOptions.IgnoreCase) == System.Text.RegularExpressions.RegexOptions.IgnoreCase)
                 {
-                    sReadRegExPattern = Lng.Str("General.No", "Nein");
+                    sCaseSensitive = Lng.Str("General.No", "Nein");
                 }
                 else
                 {
-                    sReadRegExPattern = Lng.Str("General.Yes", "Ja");
+                    sCaseSensitive = Lng.Str("General.Yes", "Ja");
                 }
-                lsvNewItem.SubItems.Add(sReadRegExPattern);
+                lsvNewItem.SubItems.Add(sCaseSensitive);
 
                 this.lvWatchList.Items.Add(lsvNewItem);
             }
