@@ -18,10 +18,10 @@ namespace HttpLogStat
             String T;
             // The title row may carry %MAXBARWIDTH%, which is filled in further down only when
             // bars are in use.
-            String LI1 = XML.GetValueString("Table.Browsers.Title", "");
+            String LIT = XML.GetValueString("Table.Browsers.Title", "");
             // Item1 and Item2 are the two row templates; rows take them in turn so the template
             // can shade every other row.
-            String LI1E = XML.GetValueString("Table.Browsers.Item1", "");
+            String LI1 = XML.GetValueString("Table.Browsers.Item1", "");
             String LI2 = XML.GetValueString("Table.Browsers.Item2", "");
 
             SB.Append(XML.GetValueString("Table.Browsers.Headline", ""));
@@ -68,7 +68,7 @@ namespace HttpLogStat
             // The search is for "BARWIDTH%" only, so a row template with %HITSTOTALBARWIDTH% or
             // %MAXBARWIDTH% switches bars on. Bar widths and the max width are worked out only
             // when a row template asks for them.
-            bool dobar = (Fnc.IndexOfString(LI1E, "BARWIDTH%") > -1);
+            bool dobar = (Fnc.IndexOfString(LI1, "BARWIDTH%") > -1);
             if (dobar == false)
             {
                 dobar = (Fnc.IndexOfString(LI2, "BARWIDTH%") > -1);
@@ -86,10 +86,10 @@ namespace HttpLogStat
                     // 1 and widths equal the percent.
                     FAC = MAXBARi / (HT2P * this.Overview.TotalBrowsers.MaxHitsTotalValue);
                 }
-                LI1 = LI1.Replace("%MAXBARWIDTH%", MAXBARi.ToString("#0"));
+                LIT = LIT.Replace("%MAXBARWIDTH%", MAXBARi.ToString("#0"));
             }
 
-            SB.Append(LI1);
+            SB.Append(LIT);
 
             // The list is walked in its stored order and the first MAXi matching rows are shown,
             // so ranking depends on how UserAgentsList was sorted beforehand.
@@ -116,7 +116,7 @@ namespace HttpLogStat
                         }
                         else
                         {
-                            T = LI1E;
+                            T = LI1;
                         }
                         // The shading flips only on rows that are written, so skipped agents never
                         // leave two rows of the same shade next to each other.
@@ -232,8 +232,8 @@ namespace HttpLogStat
         private void CreateReportOutput_SpiderCategories(ref XmlAppSettings XML, ref XmlAppSettings CFG, ref StringBuilder SB)
         {
             String T;
-            String LI1 = XML.GetValueString("Table.SpiderCategories.Title", "");
-            String LI1E = XML.GetValueString("Table.SpiderCategories.Item1", "");
+            String LIT = XML.GetValueString("Table.SpiderCategories.Title", "");
+            String LI1 = XML.GetValueString("Table.SpiderCategories.Item1", "");
             String LI2 = XML.GetValueString("Table.SpiderCategories.Item2", "");
 
             SB.Append(XML.GetValueString("Table.SpiderCategories.Headline", ""));
@@ -274,7 +274,7 @@ namespace HttpLogStat
 
             // Bars are worked out only when one of the row templates contains a BARWIDTH
             // placeholder.
-            bool dobar = (Fnc.IndexOfString(LI1E, "BARWIDTH%") > -1);
+            bool dobar = (Fnc.IndexOfString(LI1, "BARWIDTH%") > -1);
             if (dobar == false)
             {
                 dobar = (Fnc.IndexOfString(LI2, "BARWIDTH%") > -1);
@@ -289,10 +289,10 @@ namespace HttpLogStat
                     // width of 100 give FAC = 100 / 40 = 2.5.
                     FAC = MAXBARi / (HT2P * this.Overview.TotalSpiderCategories.MaxHitsTotalValue);
                 }
-                LI1 = LI1.Replace("%MAXBARWIDTH%", MAXBARi.ToString("#0"));
+                LIT = LIT.Replace("%MAXBARWIDTH%", MAXBARi.ToString("#0"));
             }
 
-            SB.Append(LI1);
+            SB.Append(LIT);
 
             // The first MAXi matching categories are taken in the list's stored order.
             for (int i = 0; i < this.UserAgentCategoriesList.Count; i++)
@@ -313,7 +313,7 @@ namespace HttpLogStat
                         }
                         else
                         {
-                            T = LI1E;
+                            T = LI1;
                         }
                         alt = !alt;
 
