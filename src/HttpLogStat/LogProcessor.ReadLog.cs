@@ -52,7 +52,7 @@ namespace HttpLogStat
 			// keep the window alive and look for a cancel request every few thousand lines
 			if (iLineNumber % 5000 == 0)
 			{
-				f.Invoke(0, this.LastProcessedFile);
+				SetStatusHandlers.Invoke(0, this.LastProcessedFile);
 				if (priv_CancelProcessing)
 					return false;
 			}

@@ -62,7 +62,7 @@ namespace HttpLogStat
 			StringBuilder SB = new StringBuilder();
 			HlpMain.CProfileReportOutput Output = priv_Profile.Report.Output;
 
-			f.Invoke(3 /* = Update progress */, 0);
+			SetStatusHandlers.Invoke(3 /* = Update progress */, 0);
 
 			SB.Append(XML.GetValueString("Page.Header", ""));
 
@@ -243,7 +243,7 @@ namespace HttpLogStat
 				return -2;
 			}
 
-			f.Invoke(3 /* = Update progress */, 100);
+			SetStatusHandlers.Invoke(3 /* = Update progress */, 100);
 
 			return 0;
 		}

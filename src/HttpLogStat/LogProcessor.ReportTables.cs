@@ -203,7 +203,7 @@ namespace HttpLogStat
 		/// </summary>
 		private bool ReportStepCancelled(int iProgress)
 		{
-			f.Invoke(3 /* = Update progress */, iProgress);
+			SetStatusHandlers.Invoke(3 /* = Update progress */, iProgress);
 			return priv_CancelProcessing;
 		}
 

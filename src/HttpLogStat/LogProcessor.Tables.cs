@@ -80,7 +80,7 @@ namespace HttpLogStat
 		/// The SetStatus handlers at the time of the call; formMain attaches them after the
 		/// constructor.
 		/// </summary>
-		private SetStatusDelegate f
+		private SetStatusDelegate SetStatusHandlers
 		{
 			get { return this.SetStatus ?? delegate { }; }
 		}

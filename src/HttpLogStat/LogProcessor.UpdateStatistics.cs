@@ -209,7 +209,7 @@ namespace HttpLogStat
 
             // Each step reports progress in 10 % increments and then checks for cancellation. A
             // cancelled run returns -9 with the tables only partly built.
-            f.Invoke(3 /* = Update progress, increment every 10 % */, 10);
+            SetStatusHandlers.Invoke(3 /* = Update progress, increment every 10 % */, 10);
             if (priv_CancelProcessing)
                 return -9;
 
@@ -574,7 +574,7 @@ namespace HttpLogStat
                 Overview.TotalMiscFiles.HitsError += Overview.HitsError - Overview.TotalWebsites.HitsError - Overview.TotalImages.HitsError - Overview.TotalDownloads.HitsError;
             }
 
-            f.Invoke(3 /* = Update progress, increment every 10 % */, 20);
+            SetStatusHandlers.Invoke(3 /* = Update progress, increment every 10 % */, 20);
             if (priv_CancelProcessing)
                 return -9;
 
@@ -819,7 +819,7 @@ namespace HttpLogStat
                 }
             }
 
-            f.Invoke(3 /* = Update progress, increment every 10 % */, 30);
+            SetStatusHandlers.Invoke(3 /* = Update progress, increment every 10 % */, 30);
             if (priv_CancelProcessing)
                 return -9;
 
@@ -1103,7 +1103,7 @@ namespace HttpLogStat
                 }
             }
 
-            f.Invoke(3 /* = Update progress, increment every 10 % */, 40);
+            SetStatusHandlers.Invoke(3 /* = Update progress, increment every 10 % */, 40);
             if (priv_CancelProcessing)
                 return -9;
 
@@ -1347,7 +1347,7 @@ namespace HttpLogStat
                 }
             }
 
-            f.Invoke(3 /* = Update progress, increment every 10 % */, 50);
+            SetStatusHandlers.Invoke(3 /* = Update progress, increment every 10 % */, 50);
             if (priv_CancelProcessing)
                 return -9;
 
@@ -1657,7 +1657,7 @@ namespace HttpLogStat
 
                 // This check repeats the 50 % step, so cancelling is tested after the referrer
                 // loop too.
-                f.Invoke(3 /* = Update progress, increment every 10 % */, 50);
+                SetStatusHandlers.Invoke(3 /* = Update progress, increment every 10 % */, 50);
                 if (priv_CancelProcessing)
                     return -9;
 
@@ -1914,7 +1914,7 @@ namespace HttpLogStat
                     }
                 }
 
-                f.Invoke(3 /* = Update progress, increment every 10 % */, 60);
+                SetStatusHandlers.Invoke(3 /* = Update progress, increment every 10 % */, 60);
                 if (priv_CancelProcessing)
                     return -9;
 
@@ -1958,7 +1958,7 @@ namespace HttpLogStat
                     SearchWordsListSort("HITSTOTAL", true);
                 }
 
-                f.Invoke(3 /* = Update progress, increment every 10 % */, 70);
+                SetStatusHandlers.Invoke(3 /* = Update progress, increment every 10 % */, 70);
                 if (priv_CancelProcessing)
                     return -9;
 
@@ -2085,7 +2085,7 @@ namespace HttpLogStat
                     }
                     OperatingSystemsListSort("HITSTOTAL", true);
 
-                    f.Invoke(3 /* = Update progress, increment every 10 % */, 80);
+                    SetStatusHandlers.Invoke(3 /* = Update progress, increment every 10 % */, 80);
                     if (priv_CancelProcessing)
                         return -9;
 
@@ -2272,7 +2272,7 @@ namespace HttpLogStat
                 }
             }
 
-            f.Invoke(3 /* = Update progress, increment every 10 % */, 90);
+            SetStatusHandlers.Invoke(3 /* = Update progress, increment every 10 % */, 90);
             if (priv_CancelProcessing)
                 return -9;
 
