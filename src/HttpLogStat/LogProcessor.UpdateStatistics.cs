@@ -861,7 +861,7 @@ namespace HttpLogStat
                     if (priv_IsSingleFile) htRawRequestsGet = htRawRequestsGetOneFile;
 
                     RedirectKey = "";
-                    CleanUrl = CleanUrl = "";
+                    CleanUrl = "";
                     PropName = "";
                     foreach (DictionaryEntry myDE in htRawRequestsGet)
                     {
@@ -990,7 +990,7 @@ namespace HttpLogStat
                     if (priv_IsSingleFile) htRawRequestsPost = htRawRequestsPostOneFile;
 
                     RedirectKey = "";
-                    CleanUrl = CleanUrl = "";
+                    CleanUrl = "";
                     PropName = "";
                     foreach (DictionaryEntry myDE in htRawRequestsPost)
                     {
