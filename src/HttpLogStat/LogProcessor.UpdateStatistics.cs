@@ -389,7 +389,7 @@ namespace HttpLogStat
                         MyStr = "/";
                     }
 
-                    if (htDirs.ContainsKey((object)MyStr))
+                    if (htDirs.ContainsKey(MyStr))
                     {
                         oSumFileItem = (CFileItem)htDirs[MyStr];
                         oSumFileItem.HitsTotal += oTmpFileItem.HitsTotal;
