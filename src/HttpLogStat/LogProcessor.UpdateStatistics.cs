@@ -1354,7 +1354,7 @@ namespace HttpLogStat
             // create referrer and search engine statistics
             if (priv_IsSingleFile) htRawReferrers = htRawReferrersOneFile;
             {
-                bool IsSearchBot;
+                bool IsSearchEngine;
                 System.Collections.Hashtable SearchFields = new System.Collections.Hashtable();
 
                 foreach (DictionaryEntry myDE in htRawReferrers)
@@ -1367,7 +1367,7 @@ namespace HttpLogStat
                     // only list external referrers
                     if (Array.IndexOf(priv_Profile.OwnReferrers, CleanUrl.ToLower()) <= -1)
                     {
-                        IsSearchBot = false;
+                        IsSearchEngine = false;
                         SearchUrl = "";
 
                         SearchFields.Clear();
@@ -1390,7 +1390,7 @@ namespace HttpLogStat
                             if (GetSearchEngine(oTmpReferrerItem.Referrer, SearchUrl, SearchFields, ref SearchEngine, ref SearchQuery, ref UpdateSearchQueryResults, ref RegisterSearchQuery))
                             {
                                 // create search engine statistics from referrers
-                                IsSearchBot = true;
+                                IsSearchEngine = true;
                                 if (htSearchEngines.ContainsKey(SearchEngine))
                                 {
                                     oSumReferrerItem = (CReferrerItem)htSearchEngines[SearchEngine];
@@ -1567,7 +1567,7 @@ namespace HttpLogStat
                         }
 
                         // perform special analysis for non search engine sites and bots
-                        if (!IsSearchBot)
+                        if (!IsSearchEngine)
                         {
                             // create referrer statistics from referrers
                             if (htRefs.ContainsKey(oTmpReferrerItem.Referrer))
