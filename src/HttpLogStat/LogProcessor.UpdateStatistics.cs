@@ -52,7 +52,7 @@ namespace HttpLogStat
             int CountryCode;
 
             string Path;
-            string PropName;
+            string FileParams;
             string MyStr;
 
             string SearchQuery;
@@ -862,24 +862,24 @@ namespace HttpLogStat
 
                     RedirectKey = "";
                     CleanUrl = "";
-                    PropName = "";
+                    FileParams = "";
                     foreach (DictionaryEntry myDE in htRawRequestsGet)
                     {
                         oTmpRequestItem = (CRequestItem)myDE.Value;
 
-                        // SplitNameAndParams fills CleanUrl with the path and PropName with the
+                        // SplitNameAndParams fills CleanUrl with the path and FileParams with the
                         // query part through ref. Entries it rejects are dropped from every GET
                         // statistic.
-                        if (Fnc.SplitNameAndParams(oTmpRequestItem.FileName, ref CleanUrl, ref PropName))
+                        if (Fnc.SplitNameAndParams(oTmpRequestItem.FileName, ref CleanUrl, ref FileParams))
                         {
                             // GET requests without parameters are skipped. The GET tables and
                             // their totals therefore cover only parameterised requests. The POST
                             // block below has no such test.
-                            if (PropName != "")
+                            if (FileParams != "")
                             {
                                 // The path and parameters joined by "|" form the key, so identical
                                 // requests from raw entries that differ in other ways are merged.
-                                RedirectKey = CleanUrl + "|" + PropName;
+                                RedirectKey = CleanUrl + "|" + FileParams;
                                 if (htRequestsGet.ContainsKey(RedirectKey))
                                 {
                                     // duplicate
@@ -899,7 +899,7 @@ namespace HttpLogStat
                                     // new entry
                                     oSumRequestItem = new CRequestItem();
                                     oSumRequestItem.FileName = CleanUrl;
-                                    oSumRequestItem.FileParams = PropName;
+                                    oSumRequestItem.FileParams = FileParams;
                                     oSumRequestItem.HitsTotal = oTmpRequestItem.HitsTotal;
                                     oSumRequestItem.BytesSent = oTmpRequestItem.BytesSent;
                                     oSumRequestItem.HitsOk = oTmpRequestItem.HitsOk;
@@ -991,16 +991,16 @@ namespace HttpLogStat
 
                     RedirectKey = "";
                     CleanUrl = "";
-                    PropName = "";
+                    FileParams = "";
                     foreach (DictionaryEntry myDE in htRawRequestsPost)
                     {
                         oTmpRequestItem = (CRequestItem)myDE.Value;
 
-                        // POST requests are kept even when PropName is empty. The key then ends in
+                        // POST requests are kept even when FileParams is empty. The key then ends in
                         // "|".
-                        if (Fnc.SplitNameAndParams(oTmpRequestItem.FileName, ref CleanUrl, ref PropName))
+                        if (Fnc.SplitNameAndParams(oTmpRequestItem.FileName, ref CleanUrl, ref FileParams))
                         {
-                            RedirectKey = CleanUrl + "|" + PropName;
+                            RedirectKey = CleanUrl + "|" + FileParams;
                             if (htRequestsPost.ContainsKey(RedirectKey))
                             {
                                 // duplicate
@@ -1020,7 +1020,7 @@ namespace HttpLogStat
                                 // new entry
                                 oSumRequestItem = new CRequestItem();
                                 oSumRequestItem.FileName = CleanUrl;
-                                oSumRequestItem.FileParams = PropName;
+                                oSumRequestItem.FileParams = FileParams;
                                 oSumRequestItem.HitsTotal = oTmpRequestItem.HitsTotal;
                                 oSumRequestItem.BytesSent = oTmpRequestItem.BytesSent;
                                 oSumRequestItem.HitsOk = oTmpRequestItem.HitsOk;
