@@ -69,7 +69,7 @@ namespace HttpLogStat
             string InfoURL;
             char AgentType;
 
-            string RedirectKey;
+            string ItemKey;
 
             // create date statistics
             if (Profile.Report.Output.DateTimes)
@@ -583,7 +583,7 @@ namespace HttpLogStat
                 // The single-file switch happens only here, just before use. A section whose
                 // switch is skipped keeps reading the combined table.
                 if (priv_IsSingleFile) htRawFileReferrers = htRawFileReferrersOneFile;
-                RedirectKey = "";
+                ItemKey = "";
                 CleanUrl = "";
 
                 foreach (DictionaryEntry myDE in htRawFileReferrers)
@@ -632,11 +632,11 @@ namespace HttpLogStat
                         // The key joins the normalized path and the full referrer with "|". The
                         // same page reached from two referrers gives two rows, and a path
                         // containing "|" could share a key with another pair.
-                        RedirectKey = Path + "|" + oTmpFileReferrerItem.Referrer;
+                        ItemKey = Path + "|" + oTmpFileReferrerItem.Referrer;
 
-                        if (htFileReferrers.ContainsKey(RedirectKey))
+                        if (htFileReferrers.ContainsKey(ItemKey))
                         {
-                            oSumFileReferrerItem = (CFileReferrerItem)htFileReferrers[RedirectKey];
+                            oSumFileReferrerItem = (CFileReferrerItem)htFileReferrers[ItemKey];
                             oSumFileReferrerItem.HitsTotal += oTmpFileReferrerItem.HitsTotal;
                             oSumFileReferrerItem.BytesSent += oTmpFileReferrerItem.BytesSent;
                             oSumFileReferrerItem.HitsOk += oTmpFileReferrerItem.HitsOk;
@@ -645,12 +645,12 @@ namespace HttpLogStat
                             oSumFileReferrerItem.HitsRedir += oTmpFileReferrerItem.HitsRedir;
                             oSumFileReferrerItem.HitsError += oTmpFileReferrerItem.HitsError;
 
-                            htFileReferrers[RedirectKey] = oSumFileReferrerItem;
+                            htFileReferrers[ItemKey] = oSumFileReferrerItem;
                         }
                         else
                         {
                             oSumFileReferrerItem = new CFileReferrerItem();
-                            oSumFileReferrerItem.Key = RedirectKey;
+                            oSumFileReferrerItem.Key = ItemKey;
                             oSumFileReferrerItem.FileName = Path;
                             oSumFileReferrerItem.Referrer = oTmpFileReferrerItem.Referrer;
                             oSumFileReferrerItem.HitsTotal = oTmpFileReferrerItem.HitsTotal;
@@ -664,7 +664,7 @@ namespace HttpLogStat
                             oSumFileReferrerItem.FileExt = oTmpFileReferrerItem.FileExt;
                             oSumFileReferrerItem.FileType = oTmpFileReferrerItem.FileType;
 
-                            htFileReferrers.Add(RedirectKey, oSumFileReferrerItem);
+                            htFileReferrers.Add(ItemKey, oSumFileReferrerItem);
                         }
 
                         // create file referer files statistics from files
@@ -860,7 +860,7 @@ namespace HttpLogStat
                     // normalize file names / urls
                     if (priv_IsSingleFile) htRawRequestsGet = htRawRequestsGetOneFile;
 
-                    RedirectKey = "";
+                    ItemKey = "";
                     CleanUrl = "";
                     FileParams = "";
                     foreach (DictionaryEntry myDE in htRawRequestsGet)
@@ -879,11 +879,11 @@ namespace HttpLogStat
                             {
                                 // The path and parameters joined by "|" form the key, so identical
                                 // requests from raw entries that differ in other ways are merged.
-                                RedirectKey = CleanUrl + "|" + FileParams;
-                                if (htRequestsGet.ContainsKey(RedirectKey))
+                                ItemKey = CleanUrl + "|" + FileParams;
+                                if (htRequestsGet.ContainsKey(ItemKey))
                                 {
                                     // duplicate
-                                    oSumRequestItem = (CRequestItem)htRequestsGet[RedirectKey];
+                                    oSumRequestItem = (CRequestItem)htRequestsGet[ItemKey];
                                     oSumRequestItem.HitsTotal += oTmpRequestItem.HitsTotal;
                                     oSumRequestItem.BytesSent += oTmpRequestItem.BytesSent;
                                     oSumRequestItem.HitsOk += oTmpRequestItem.HitsOk;
@@ -892,7 +892,7 @@ namespace HttpLogStat
                                     oSumRequestItem.HitsRedir += oTmpRequestItem.HitsRedir;
                                     oSumRequestItem.HitsError += oTmpRequestItem.HitsError;
 
-                                    htRequestsGet[RedirectKey] = oSumRequestItem;
+                                    htRequestsGet[ItemKey] = oSumRequestItem;
                                 }
                                 else
                                 {
@@ -908,7 +908,7 @@ namespace HttpLogStat
                                     oSumRequestItem.HitsRedir = oTmpRequestItem.HitsRedir;
                                     oSumRequestItem.HitsError = oTmpRequestItem.HitsError;
 
-                                    htRequestsGet.Add(RedirectKey, oSumRequestItem);
+                                    htRequestsGet.Add(ItemKey, oSumRequestItem);
                                 }
 
                                 Overview.TotalRequestsGet.HitsTotal += oTmpRequestItem.HitsTotal;
@@ -989,7 +989,7 @@ namespace HttpLogStat
                     // normalize file names / urls
                     if (priv_IsSingleFile) htRawRequestsPost = htRawRequestsPostOneFile;
 
-                    RedirectKey = "";
+                    ItemKey = "";
                     CleanUrl = "";
                     FileParams = "";
                     foreach (DictionaryEntry myDE in htRawRequestsPost)
@@ -1000,11 +1000,11 @@ namespace HttpLogStat
                         // "|".
                         if (Fnc.SplitNameAndParams(oTmpRequestItem.FileName, ref CleanUrl, ref FileParams))
                         {
-                            RedirectKey = CleanUrl + "|" + FileParams;
-                            if (htRequestsPost.ContainsKey(RedirectKey))
+                            ItemKey = CleanUrl + "|" + FileParams;
+                            if (htRequestsPost.ContainsKey(ItemKey))
                             {
                                 // duplicate
-                                oSumRequestItem = (CRequestItem)htRequestsPost[RedirectKey];
+                                oSumRequestItem = (CRequestItem)htRequestsPost[ItemKey];
                                 oSumRequestItem.HitsTotal += oTmpRequestItem.HitsTotal;
                                 oSumRequestItem.BytesSent += oTmpRequestItem.BytesSent;
                                 oSumRequestItem.HitsOk += oTmpRequestItem.HitsOk;
@@ -1013,7 +1013,7 @@ namespace HttpLogStat
                                 oSumRequestItem.HitsRedir += oTmpRequestItem.HitsRedir;
                                 oSumRequestItem.HitsError += oTmpRequestItem.HitsError;
 
-                                htRequestsPost[RedirectKey] = oSumRequestItem;
+                                htRequestsPost[ItemKey] = oSumRequestItem;
                             }
                             else
                             {
@@ -1029,7 +1029,7 @@ namespace HttpLogStat
                                 oSumRequestItem.HitsRedir = oTmpRequestItem.HitsRedir;
                                 oSumRequestItem.HitsError = oTmpRequestItem.HitsError;
 
-                                htRequestsPost.Add(RedirectKey, oSumRequestItem);
+                                htRequestsPost.Add(ItemKey, oSumRequestItem);
                             }
 
                             Overview.TotalRequestsPost.HitsTotal += oTmpRequestItem.HitsTotal;
