@@ -263,8 +263,8 @@ namespace HttpLogStat
 				byte[] bIP = ip4.GetAddressBytes();
 
 				long iIP = (long)bIP[0] << 24;
-				iIP += (long)((long)bIP[1] << 16);
-				iIP += (long)((long)bIP[2] << 8);
+				iIP += (long)bIP[1] << 16;
+				iIP += (long)bIP[2] << 8;
 				iIP += (long)bIP[3];
 
 				return iIP;
