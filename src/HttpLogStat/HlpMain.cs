@@ -603,7 +603,7 @@ namespace HttpLogStat
                     // A null default tells a missing caption apart from an empty one. An item with
                     // an empty caption is still loaded, and only a missing Caption key ends the
                     // list.
-                    objWatchEntry.Caption = objAppSettingsFile.GetValueString("Report.Watch.Hosts.Item" + i.ToString() + ".Caption", (String)null);
+                    objWatchEntry.Caption = objAppSettingsFile.GetValueString("Report.Watch.Hosts.Item" + i.ToString() + ".Caption", null);
                     if(objWatchEntry.Caption == null)
                          {
                          break;
@@ -626,7 +626,7 @@ namespace HttpLogStat
                     objWatchEntry = new CProfileWatchEntry();
                     // Same stop rule as the host watch list: the list ends at the first item
                     // number without a Caption key.
-                    objWatchEntry.Caption = objAppSettingsFile.GetValueString("Report.Watch.ReferrerSites.Item" + i.ToString() + ".Caption", (String)null);
+                    objWatchEntry.Caption = objAppSettingsFile.GetValueString("Report.Watch.ReferrerSites.Item" + i.ToString() + ".Caption", null);
                     if(objWatchEntry.Caption == null)
                          {
                          break;
@@ -649,7 +649,7 @@ namespace HttpLogStat
                     objWatchEntry = new CProfileWatchEntry();
                     // Same stop rule as the host watch list: the list ends at the first item
                     // number without a Caption key.
-                    objWatchEntry.Caption = objAppSettingsFile.GetValueString("Report.Watch.ReferrerPages.Item" + i.ToString() + ".Caption", (String)null);
+                    objWatchEntry.Caption = objAppSettingsFile.GetValueString("Report.Watch.ReferrerPages.Item" + i.ToString() + ".Caption", null);
                     if(objWatchEntry.Caption == null)
                          {
                          break;
