@@ -12,7 +12,7 @@ namespace HttpLogStat
      {
      public static class HlpMain
           {
-          public static List<CProfileListItem> Pofiles = new List<CProfileListItem>();
+          public static List<CProfileListItem> Profiles = new List<CProfileListItem>();
           public static String[] CmdLineArgs = new String[0];
           public static String LicData = "";
 
@@ -410,7 +410,7 @@ namespace HttpLogStat
                }
 
           /// <summary>
-          /// Fills Pofiles with the name, host and log mask of every *.profile file in the top
+          /// Fills Profiles with the name, host and log mask of every *.profile file in the top
           /// level of the profile folder. The list is cleared first, so a failed scan leaves it
           /// empty or partly filled, never holding the previous entries.
           /// </summary>
@@ -418,7 +418,7 @@ namespace HttpLogStat
                {
                XmlAppSettings objAppSettingsFile = new XmlAppSettings();
 
-               Pofiles.Clear();
+               Profiles.Clear();
                
                // A failure to create the folder is ignored. The scan below then fails and the
                // method returns false.
@@ -448,7 +448,7 @@ namespace HttpLogStat
                               // The newer LogFile.Mask key wins; the older flat LogFileMask key is
                               // the fallback for profiles saved under the old layout.
                               objListItem.LogFileMask = objAppSettingsFile.GetValueString("LogFile.Mask", objAppSettingsFile.GetValueString("LogFileMask"));
-                              Pofiles.Add(objListItem);
+                              Profiles.Add(objListItem);
                               }
                          }
                     return(true);

@@ -95,13 +95,13 @@ namespace HttpLogStat
 				int iIndex = (int)this.lvProfiles.SelectedItems[0].Tag;
 
 				if (iIndex < 0 ||
-					iIndex >= HlpMain.Pofiles.Count)
+					iIndex >= HlpMain.Profiles.Count)
 				{
 					return;
 				}
 
 				// Profildaten laden
-				Profile = HlpMain.LoadProfile(HlpMain.Pofiles[iIndex].FileName, true);
+				Profile = HlpMain.LoadProfile(HlpMain.Profiles[iIndex].FileName, true);
 
 				if (Profile == null)
 				{
@@ -511,13 +511,13 @@ namespace HttpLogStat
 			int iIndex = (int)this.lvProfiles.SelectedItems[0].Tag;
 
 			if (iIndex < 0 ||
-				iIndex >= HlpMain.Pofiles.Count)
+				iIndex >= HlpMain.Profiles.Count)
 			{
 				return;
 			}
 
 			// Profildaten laden
-			HlpMain.CProfile Profile = HlpMain.LoadProfile(HlpMain.Pofiles[iIndex].FileName, true);
+			HlpMain.CProfile Profile = HlpMain.LoadProfile(HlpMain.Profiles[iIndex].FileName, true);
 
 			if (Profile == null)
 			{
@@ -588,7 +588,7 @@ namespace HttpLogStat
 			int iIndex = (int)this.lvProfiles.SelectedItems[0].Tag;
 
 			if (iIndex < 0 ||
-				iIndex >= HlpMain.Pofiles.Count)
+				iIndex >= HlpMain.Profiles.Count)
 			{
 				return;
 			}
@@ -596,7 +596,7 @@ namespace HttpLogStat
 			// Profil duplizieren
 			formProfile frmSetup = new formProfile();
 			frmSetup.pubIsEditDialog = false;
-			frmSetup.pubProfileFileName = (string)HlpMain.Pofiles[iIndex].FileName;
+			frmSetup.pubProfileFileName = (string)HlpMain.Profiles[iIndex].FileName;
 
 			if (frmSetup.ShowDialog(this) == DialogResult.OK)
 			{
@@ -617,7 +617,7 @@ namespace HttpLogStat
 			int iIndex = (int)this.lvProfiles.SelectedItems[0].Tag;
 
 			if (iIndex < 0 ||
-				iIndex >= HlpMain.Pofiles.Count)
+				iIndex >= HlpMain.Profiles.Count)
 			{
 				return;
 			}
@@ -625,7 +625,7 @@ namespace HttpLogStat
 			// Profil bearbeiten
 			formProfile frmSetup = new formProfile();
 			frmSetup.pubIsEditDialog = true;
-			frmSetup.pubProfileFileName = (string)HlpMain.Pofiles[iIndex].FileName;
+			frmSetup.pubProfileFileName = (string)HlpMain.Profiles[iIndex].FileName;
 
 			if (frmSetup.ShowDialog(this) == DialogResult.OK)
 			{
@@ -646,14 +646,14 @@ namespace HttpLogStat
 			int iIndex = (int)this.lvProfiles.SelectedItems[0].Tag;
 
 			if (iIndex < 0 ||
-				iIndex >= HlpMain.Pofiles.Count)
+				iIndex >= HlpMain.Profiles.Count)
 			{
 				return;
 			}
 
 			if (MessageBox.Show(
 				Lng.Str("Main.MsgDeleteProfileText",
-				"Möchten Sie das Profil \"{0}\" löschen?", HlpMain.Pofiles[iIndex].ProfileName),
+				"Möchten Sie das Profil \"{0}\" löschen?", HlpMain.Profiles[iIndex].ProfileName),
 				Lng.Str("Main.MsgDeleteProfileTitle", "Profil löschen"),
 				MessageBoxButtons.YesNoCancel,
 				MessageBoxIcon.Question) == DialogResult.Yes)
@@ -662,13 +662,13 @@ namespace HttpLogStat
 				{
 					// The list is rebuilt afterwards even when deletion fails, so it always
 					// matches the profile files found on disk.
-					File.Delete((string)HlpMain.Pofiles[iIndex].FileName);
+					File.Delete((string)HlpMain.Profiles[iIndex].FileName);
 				}
 				catch
 				{
 					MessageBox.Show(
 						Lng.Str("Main.MsgDeleteProfileErrorText",
-						"Das Profil \"{0}\" konnte nicht gelöscht werden.", HlpMain.Pofiles[iIndex].ProfileName),
+						"Das Profil \"{0}\" konnte nicht gelöscht werden.", HlpMain.Profiles[iIndex].ProfileName),
 						Lng.Str("Main.MsgDeleteProfileTitle", "Profil löschen"),
 						MessageBoxButtons.OK,
 						MessageBoxIcon.Error);
@@ -976,7 +976,7 @@ namespace HttpLogStat
 		#region Hilfs-Routinen
 
 		/// <summary>
-		/// Tag holds each row's index into HlpMain.Pofiles. The list is sorted, so a row's position
+		/// Tag holds each row's index into HlpMain.Profiles. The list is sorted, so a row's position
 		/// and Tag can differ, and handlers must read Tag.
 		/// </summary>
 		private void RefreshProfilesList(string sSelProfile)
@@ -994,19 +994,19 @@ namespace HttpLogStat
 			sSelProfile = sSelProfile.ToLower();
 
 			// Und in die Liste einfügen
-			for (int i = 0; i < HlpMain.Pofiles.Count; i++)
+			for (int i = 0; i < HlpMain.Profiles.Count; i++)
 			{
-				ListViewItem itmLv = new ListViewItem(HlpMain.Pofiles[i].ProfileName);
+				ListViewItem itmLv = new ListViewItem(HlpMain.Profiles[i].ProfileName);
 
-				itmLv.SubItems.Add(HlpMain.Pofiles[i].HostName);
-				itmLv.SubItems.Add(HlpMain.Pofiles[i].LogFileMask);
+				itmLv.SubItems.Add(HlpMain.Profiles[i].HostName);
+				itmLv.SubItems.Add(HlpMain.Profiles[i].LogFileMask);
 				itmLv.Tag = i;
 
 				this.lvProfiles.Items.Add(itmLv);
 
 				if (sSelProfile != "")
 				{
-					if (HlpMain.Pofiles[i].ProfileName.ToLower() == sSelProfile)
+					if (HlpMain.Profiles[i].ProfileName.ToLower() == sSelProfile)
 					{
 						itmLv.Selected = true;
 						itmLv.Focused = true;
@@ -1014,7 +1014,7 @@ namespace HttpLogStat
 				}
 				else
 				{
-					if (HlpMain.Pofiles[i].ProfileName == HlpMain.Settings.General.LastProfile)
+					if (HlpMain.Profiles[i].ProfileName == HlpMain.Settings.General.LastProfile)
 					{
 						itmLv.Selected = true;
 						itmLv.Focused = true;
@@ -1060,13 +1060,13 @@ namespace HttpLogStat
 				int iIndex = (int)this.lvProfiles.SelectedItems[0].Tag;
 
 				if (iIndex < 0 ||
-					iIndex >= HlpMain.Pofiles.Count)
+					iIndex >= HlpMain.Profiles.Count)
 				{
 					return;
 				}
 
 				// Profildaten laden
-				HlpMain.CProfile Profile = HlpMain.LoadProfile(HlpMain.Pofiles[iIndex].FileName, true);
+				HlpMain.CProfile Profile = HlpMain.LoadProfile(HlpMain.Profiles[iIndex].FileName, true);
 
 				if (Profile != null)
 				{

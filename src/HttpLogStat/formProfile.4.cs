@@ -33,7 +33,7 @@ namespace HttpLogStat
 			// its own name without matching itself.
 			if (!pubIsEditDialog)
 			{
-				foreach (HlpMain.CProfileListItem c in HlpMain.Pofiles)
+				foreach (HlpMain.CProfileListItem c in HlpMain.Profiles)
 				{
 					// The comparison ignores case, so "Web" and "web" count as the same profile
 					// name.

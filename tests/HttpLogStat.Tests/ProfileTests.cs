@@ -95,7 +95,7 @@ namespace HttpLogStat.Tests
 				Assert.True(Profile.Report.Output.Overview_StatusCodes);
 
 				Assert.True(HlpMain.GetProfilesList());
-				Assert.Equal("Shop", Assert.Single(HlpMain.Pofiles).ProfileName);
+				Assert.Equal("Shop", Assert.Single(HlpMain.Profiles).ProfileName);
 			}
 		}
 

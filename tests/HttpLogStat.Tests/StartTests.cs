@@ -30,7 +30,7 @@ namespace HttpLogStat.Tests
 				Assert.Equal(500, HlpMain.Settings.DnsResolver.Timeout);
 
 				Assert.True(HlpMain.GetProfilesList());
-				HlpMain.CProfileListItem Item = Assert.Single(HlpMain.Pofiles);
+				HlpMain.CProfileListItem Item = Assert.Single(HlpMain.Profiles);
 				Assert.Equal("Shop", Item.ProfileName);
 				Assert.Equal("www.shop.example", Item.HostName);
 				Assert.Equal("C:\\logs\\access*.log", Item.LogFileMask);
