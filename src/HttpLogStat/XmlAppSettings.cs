@@ -21,7 +21,7 @@ namespace HttpLogStat
     /// </summary>
     public XmlAppSettings()				// new XmlDocument
     {
-      CreateXmlDelaration("utf-8");
+      CreateXmlDeclaration("utf-8");
     }
 
     public XmlAppSettings(string sFileName) // load from file
@@ -33,7 +33,7 @@ namespace HttpLogStat
       { // create new
         try
         {
-          CreateXmlDelaration("utf-8");
+          CreateXmlDeclaration("utf-8");
           CreateRootNode("gAppSettings");
         }
         catch
@@ -82,7 +82,7 @@ namespace HttpLogStat
       privFalseValue = sFalseValue;
     }
 
-    public void CreateXmlDelaration(string sEncoding)
+    public void CreateXmlDeclaration(string sEncoding)
     {
       System.Xml.XmlDeclaration xNode = privXML.CreateXmlDeclaration("1.0", sEncoding, null);
       privXML.AppendChild(xNode);
