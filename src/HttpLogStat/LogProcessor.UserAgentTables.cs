@@ -63,7 +63,7 @@ namespace HttpLogStat
 
             int MAXBARi = 0;
             double FAC = 1;
-            double DIFF;
+            double BARWIDTH;
 
             // The search is for "BARWIDTH%" only, so a row template with %HITSTOTALBARWIDTH% or
             // %MAXBARWIDTH% switches bars on. Bar widths and the max width are worked out only
@@ -197,15 +197,15 @@ namespace HttpLogStat
 
                         if (dobar == true)
                         {
-                            DIFF = HT2P * this.UserAgentsList[i].HitsTotal * FAC;
+                            BARWIDTH = HT2P * this.UserAgentsList[i].HitsTotal * FAC;
                             // Every written row gets a bar at least 1 wide, so agents with a very
                             // small share still show a visible mark.
-                            if (DIFF < 1)
+                            if (BARWIDTH < 1)
                             {
-                                DIFF = 1;
+                                BARWIDTH = 1;
                             }
                             // The "0" format rounds the width to a whole number for use in markup.
-                            T = T.Replace("%HITSTOTALBARWIDTH%", DIFF.ToString("0"));
+                            T = T.Replace("%HITSTOTALBARWIDTH%", BARWIDTH.ToString("0"));
                         }
 
                         SB.Append(T);
@@ -270,7 +270,7 @@ namespace HttpLogStat
 
             int MAXBARi = 0;
             double FAC = 1;
-            double DIFF;
+            double BARWIDTH;
 
             // Bars are worked out only when one of the row templates contains a BARWIDTH
             // placeholder.
@@ -366,13 +366,13 @@ namespace HttpLogStat
 
                         if (dobar == true)
                         {
-                            DIFF = HT2P * this.UserAgentCategoriesList[i].HitsTotal * FAC;
+                            BARWIDTH = HT2P * this.UserAgentCategoriesList[i].HitsTotal * FAC;
                             // Bars are at least 1 wide.
-                            if (DIFF < 1)
+                            if (BARWIDTH < 1)
                             {
-                                DIFF = 1;
+                                BARWIDTH = 1;
                             }
-                            T = T.Replace("%HITSTOTALBARWIDTH%", DIFF.ToString("0"));
+                            T = T.Replace("%HITSTOTALBARWIDTH%", BARWIDTH.ToString("0"));
                         }
 
                         SB.Append(T);
