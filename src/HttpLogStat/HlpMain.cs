@@ -12,7 +12,7 @@ namespace HttpLogStat
      {
      public static class HlpMain
           {
-          public static List<CProfileListItem> Pofiles = new List<CProfileListItem>();
+          public static List<CProfileListItem> Profiles = new List<CProfileListItem>();
           public static String[] CmdLineArgs = new String[0];
           public static String LicData = "";
 
@@ -410,7 +410,7 @@ namespace HttpLogStat
                }
 
           /// <summary>
-          /// Fills Pofiles with the name, host and log mask of every *.profile file in the top
+          /// Fills Profiles with the name, host and log mask of every *.profile file in the top
           /// level of the profile folder. The list is cleared first, so a failed scan leaves it
           /// empty or partly filled, never holding the previous entries.
           /// </summary>
@@ -418,7 +418,7 @@ namespace HttpLogStat
                {
                XmlAppSettings objAppSettingsFile = new XmlAppSettings();
 
-               Pofiles.Clear();
+               Profiles.Clear();
                
                // A failure to create the folder is ignored. The scan below then fails and the
                // method returns false.
@@ -448,7 +448,7 @@ namespace HttpLogStat
                               // The newer LogFile.Mask key wins; the older flat LogFileMask key is
                               // the fallback for profiles saved under the old layout.
                               objListItem.LogFileMask = objAppSettingsFile.GetValueString("LogFile.Mask", objAppSettingsFile.GetValueString("LogFileMask"));
-                              Pofiles.Add(objListItem);
+                              Profiles.Add(objListItem);
                               }
                          }
                     return(true);
@@ -603,7 +603,7 @@ namespace HttpLogStat
                     // A null default tells a missing caption apart from an empty one. An item with
                     // an empty caption is still loaded, and only a missing Caption key ends the
                     // list.
-                    objWatchEntry.Caption = objAppSettingsFile.GetValueString("Report.Watch.Hosts.Item" + i.ToString() + ".Caption", (String)null);
+                    objWatchEntry.Caption = objAppSettingsFile.GetValueString("Report.Watch.Hosts.Item" + i.ToString() + ".Caption", null);
                     if(objWatchEntry.Caption == null)
                          {
                          break;
@@ -626,7 +626,7 @@ namespace HttpLogStat
                     objWatchEntry = new CProfileWatchEntry();
                     // Same stop rule as the host watch list: the list ends at the first item
                     // number without a Caption key.
-                    objWatchEntry.Caption = objAppSettingsFile.GetValueString("Report.Watch.ReferrerSites.Item" + i.ToString() + ".Caption", (String)null);
+                    objWatchEntry.Caption = objAppSettingsFile.GetValueString("Report.Watch.ReferrerSites.Item" + i.ToString() + ".Caption", null);
                     if(objWatchEntry.Caption == null)
                          {
                          break;
@@ -649,7 +649,7 @@ namespace HttpLogStat
                     objWatchEntry = new CProfileWatchEntry();
                     // Same stop rule as the host watch list: the list ends at the first item
                     // number without a Caption key.
-                    objWatchEntry.Caption = objAppSettingsFile.GetValueString("Report.Watch.ReferrerPages.Item" + i.ToString() + ".Caption", (String)null);
+                    objWatchEntry.Caption = objAppSettingsFile.GetValueString("Report.Watch.ReferrerPages.Item" + i.ToString() + ".Caption", null);
                     if(objWatchEntry.Caption == null)
                          {
                          break;

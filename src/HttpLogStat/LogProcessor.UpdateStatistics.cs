@@ -52,7 +52,7 @@ namespace HttpLogStat
             int CountryCode;
 
             string Path;
-            string PropName;
+            string FileParams;
             string MyStr;
 
             string SearchQuery;
@@ -69,7 +69,7 @@ namespace HttpLogStat
             string InfoURL;
             char AgentType;
 
-            string RedirectKey;
+            string ItemKey;
 
             // create date statistics
             if (Profile.Report.Output.DateTimes)
@@ -209,7 +209,7 @@ namespace HttpLogStat
 
             // Each step reports progress in 10 % increments and then checks for cancellation. A
             // cancelled run returns -9 with the tables only partly built.
-            f.Invoke(3 /* = Update progress, increment every 10 % */, 10);
+            SetStatusHandlers.Invoke(3 /* = Update progress, increment every 10 % */, 10);
             if (priv_CancelProcessing)
                 return -9;
 
@@ -389,7 +389,7 @@ namespace HttpLogStat
                         MyStr = "/";
                     }
 
-                    if (htDirs.ContainsKey((object)MyStr))
+                    if (htDirs.ContainsKey(MyStr))
                     {
                         oSumFileItem = (CFileItem)htDirs[MyStr];
                         oSumFileItem.HitsTotal += oTmpFileItem.HitsTotal;
@@ -574,7 +574,7 @@ namespace HttpLogStat
                 Overview.TotalMiscFiles.HitsError += Overview.HitsError - Overview.TotalWebsites.HitsError - Overview.TotalImages.HitsError - Overview.TotalDownloads.HitsError;
             }
 
-            f.Invoke(3 /* = Update progress, increment every 10 % */, 20);
+            SetStatusHandlers.Invoke(3 /* = Update progress, increment every 10 % */, 20);
             if (priv_CancelProcessing)
                 return -9;
 
@@ -583,7 +583,7 @@ namespace HttpLogStat
                 // The single-file switch happens only here, just before use. A section whose
                 // switch is skipped keeps reading the combined table.
                 if (priv_IsSingleFile) htRawFileReferrers = htRawFileReferrersOneFile;
-                RedirectKey = "";
+                ItemKey = "";
                 CleanUrl = "";
 
                 foreach (DictionaryEntry myDE in htRawFileReferrers)
@@ -632,11 +632,11 @@ namespace HttpLogStat
                         // The key joins the normalized path and the full referrer with "|". The
                         // same page reached from two referrers gives two rows, and a path
                         // containing "|" could share a key with another pair.
-                        RedirectKey = Path + "|" + oTmpFileReferrerItem.Referrer;
+                        ItemKey = Path + "|" + oTmpFileReferrerItem.Referrer;
 
-                        if (htFileReferrers.ContainsKey(RedirectKey))
+                        if (htFileReferrers.ContainsKey(ItemKey))
                         {
-                            oSumFileReferrerItem = (CFileReferrerItem)htFileReferrers[RedirectKey];
+                            oSumFileReferrerItem = (CFileReferrerItem)htFileReferrers[ItemKey];
                             oSumFileReferrerItem.HitsTotal += oTmpFileReferrerItem.HitsTotal;
                             oSumFileReferrerItem.BytesSent += oTmpFileReferrerItem.BytesSent;
                             oSumFileReferrerItem.HitsOk += oTmpFileReferrerItem.HitsOk;
@@ -645,12 +645,12 @@ namespace HttpLogStat
                             oSumFileReferrerItem.HitsRedir += oTmpFileReferrerItem.HitsRedir;
                             oSumFileReferrerItem.HitsError += oTmpFileReferrerItem.HitsError;
 
-                            htFileReferrers[RedirectKey] = oSumFileReferrerItem;
+                            htFileReferrers[ItemKey] = oSumFileReferrerItem;
                         }
                         else
                         {
                             oSumFileReferrerItem = new CFileReferrerItem();
-                            oSumFileReferrerItem.Key = RedirectKey;
+                            oSumFileReferrerItem.Key = ItemKey;
                             oSumFileReferrerItem.FileName = Path;
                             oSumFileReferrerItem.Referrer = oTmpFileReferrerItem.Referrer;
                             oSumFileReferrerItem.HitsTotal = oTmpFileReferrerItem.HitsTotal;
@@ -664,7 +664,7 @@ namespace HttpLogStat
                             oSumFileReferrerItem.FileExt = oTmpFileReferrerItem.FileExt;
                             oSumFileReferrerItem.FileType = oTmpFileReferrerItem.FileType;
 
-                            htFileReferrers.Add(RedirectKey, oSumFileReferrerItem);
+                            htFileReferrers.Add(ItemKey, oSumFileReferrerItem);
                         }
 
                         // create file referer files statistics from files
@@ -819,7 +819,7 @@ namespace HttpLogStat
                 }
             }
 
-            f.Invoke(3 /* = Update progress, increment every 10 % */, 30);
+            SetStatusHandlers.Invoke(3 /* = Update progress, increment every 10 % */, 30);
             if (priv_CancelProcessing)
                 return -9;
 
@@ -860,30 +860,30 @@ namespace HttpLogStat
                     // normalize file names / urls
                     if (priv_IsSingleFile) htRawRequestsGet = htRawRequestsGetOneFile;
 
-                    RedirectKey = "";
-                    CleanUrl = CleanUrl = "";
-                    PropName = "";
+                    ItemKey = "";
+                    CleanUrl = "";
+                    FileParams = "";
                     foreach (DictionaryEntry myDE in htRawRequestsGet)
                     {
                         oTmpRequestItem = (CRequestItem)myDE.Value;
 
-                        // SplitNameAndParams fills CleanUrl with the path and PropName with the
+                        // SplitNameAndParams fills CleanUrl with the path and FileParams with the
                         // query part through ref. Entries it rejects are dropped from every GET
                         // statistic.
-                        if (Fnc.SplitNameAndParams(oTmpRequestItem.FileName, ref CleanUrl, ref PropName))
+                        if (Fnc.SplitNameAndParams(oTmpRequestItem.FileName, ref CleanUrl, ref FileParams))
                         {
                             // GET requests without parameters are skipped. The GET tables and
                             // their totals therefore cover only parameterised requests. The POST
                             // block below has no such test.
-                            if (PropName != "")
+                            if (FileParams != "")
                             {
                                 // The path and parameters joined by "|" form the key, so identical
                                 // requests from raw entries that differ in other ways are merged.
-                                RedirectKey = CleanUrl + "|" + PropName;
-                                if (htRequestsGet.ContainsKey(RedirectKey))
+                                ItemKey = CleanUrl + "|" + FileParams;
+                                if (htRequestsGet.ContainsKey(ItemKey))
                                 {
                                     // duplicate
-                                    oSumRequestItem = (CRequestItem)htRequestsGet[RedirectKey];
+                                    oSumRequestItem = (CRequestItem)htRequestsGet[ItemKey];
                                     oSumRequestItem.HitsTotal += oTmpRequestItem.HitsTotal;
                                     oSumRequestItem.BytesSent += oTmpRequestItem.BytesSent;
                                     oSumRequestItem.HitsOk += oTmpRequestItem.HitsOk;
@@ -892,14 +892,14 @@ namespace HttpLogStat
                                     oSumRequestItem.HitsRedir += oTmpRequestItem.HitsRedir;
                                     oSumRequestItem.HitsError += oTmpRequestItem.HitsError;
 
-                                    htRequestsGet[RedirectKey] = oSumRequestItem;
+                                    htRequestsGet[ItemKey] = oSumRequestItem;
                                 }
                                 else
                                 {
                                     // new entry
                                     oSumRequestItem = new CRequestItem();
                                     oSumRequestItem.FileName = CleanUrl;
-                                    oSumRequestItem.FileParams = PropName;
+                                    oSumRequestItem.FileParams = FileParams;
                                     oSumRequestItem.HitsTotal = oTmpRequestItem.HitsTotal;
                                     oSumRequestItem.BytesSent = oTmpRequestItem.BytesSent;
                                     oSumRequestItem.HitsOk = oTmpRequestItem.HitsOk;
@@ -908,7 +908,7 @@ namespace HttpLogStat
                                     oSumRequestItem.HitsRedir = oTmpRequestItem.HitsRedir;
                                     oSumRequestItem.HitsError = oTmpRequestItem.HitsError;
 
-                                    htRequestsGet.Add(RedirectKey, oSumRequestItem);
+                                    htRequestsGet.Add(ItemKey, oSumRequestItem);
                                 }
 
                                 Overview.TotalRequestsGet.HitsTotal += oTmpRequestItem.HitsTotal;
@@ -989,22 +989,22 @@ namespace HttpLogStat
                     // normalize file names / urls
                     if (priv_IsSingleFile) htRawRequestsPost = htRawRequestsPostOneFile;
 
-                    RedirectKey = "";
-                    CleanUrl = CleanUrl = "";
-                    PropName = "";
+                    ItemKey = "";
+                    CleanUrl = "";
+                    FileParams = "";
                     foreach (DictionaryEntry myDE in htRawRequestsPost)
                     {
                         oTmpRequestItem = (CRequestItem)myDE.Value;
 
-                        // POST requests are kept even when PropName is empty. The key then ends in
+                        // POST requests are kept even when FileParams is empty. The key then ends in
                         // "|".
-                        if (Fnc.SplitNameAndParams(oTmpRequestItem.FileName, ref CleanUrl, ref PropName))
+                        if (Fnc.SplitNameAndParams(oTmpRequestItem.FileName, ref CleanUrl, ref FileParams))
                         {
-                            RedirectKey = CleanUrl + "|" + PropName;
-                            if (htRequestsPost.ContainsKey(RedirectKey))
+                            ItemKey = CleanUrl + "|" + FileParams;
+                            if (htRequestsPost.ContainsKey(ItemKey))
                             {
                                 // duplicate
-                                oSumRequestItem = (CRequestItem)htRequestsPost[RedirectKey];
+                                oSumRequestItem = (CRequestItem)htRequestsPost[ItemKey];
                                 oSumRequestItem.HitsTotal += oTmpRequestItem.HitsTotal;
                                 oSumRequestItem.BytesSent += oTmpRequestItem.BytesSent;
                                 oSumRequestItem.HitsOk += oTmpRequestItem.HitsOk;
@@ -1013,14 +1013,14 @@ namespace HttpLogStat
                                 oSumRequestItem.HitsRedir += oTmpRequestItem.HitsRedir;
                                 oSumRequestItem.HitsError += oTmpRequestItem.HitsError;
 
-                                htRequestsPost[RedirectKey] = oSumRequestItem;
+                                htRequestsPost[ItemKey] = oSumRequestItem;
                             }
                             else
                             {
                                 // new entry
                                 oSumRequestItem = new CRequestItem();
                                 oSumRequestItem.FileName = CleanUrl;
-                                oSumRequestItem.FileParams = PropName;
+                                oSumRequestItem.FileParams = FileParams;
                                 oSumRequestItem.HitsTotal = oTmpRequestItem.HitsTotal;
                                 oSumRequestItem.BytesSent = oTmpRequestItem.BytesSent;
                                 oSumRequestItem.HitsOk = oTmpRequestItem.HitsOk;
@@ -1029,7 +1029,7 @@ namespace HttpLogStat
                                 oSumRequestItem.HitsRedir = oTmpRequestItem.HitsRedir;
                                 oSumRequestItem.HitsError = oTmpRequestItem.HitsError;
 
-                                htRequestsPost.Add(RedirectKey, oSumRequestItem);
+                                htRequestsPost.Add(ItemKey, oSumRequestItem);
                             }
 
                             Overview.TotalRequestsPost.HitsTotal += oTmpRequestItem.HitsTotal;
@@ -1103,7 +1103,7 @@ namespace HttpLogStat
                 }
             }
 
-            f.Invoke(3 /* = Update progress, increment every 10 % */, 40);
+            SetStatusHandlers.Invoke(3 /* = Update progress, increment every 10 % */, 40);
             if (priv_CancelProcessing)
                 return -9;
 
@@ -1347,14 +1347,14 @@ namespace HttpLogStat
                 }
             }
 
-            f.Invoke(3 /* = Update progress, increment every 10 % */, 50);
+            SetStatusHandlers.Invoke(3 /* = Update progress, increment every 10 % */, 50);
             if (priv_CancelProcessing)
                 return -9;
 
             // create referrer and search engine statistics
             if (priv_IsSingleFile) htRawReferrers = htRawReferrersOneFile;
             {
-                bool IsSearchBot;
+                bool IsSearchEngine;
                 System.Collections.Hashtable SearchFields = new System.Collections.Hashtable();
 
                 foreach (DictionaryEntry myDE in htRawReferrers)
@@ -1367,7 +1367,7 @@ namespace HttpLogStat
                     // only list external referrers
                     if (Array.IndexOf(priv_Profile.OwnReferrers, CleanUrl.ToLower()) <= -1)
                     {
-                        IsSearchBot = false;
+                        IsSearchEngine = false;
                         SearchUrl = "";
 
                         SearchFields.Clear();
@@ -1390,7 +1390,7 @@ namespace HttpLogStat
                             if (GetSearchEngine(oTmpReferrerItem.Referrer, SearchUrl, SearchFields, ref SearchEngine, ref SearchQuery, ref UpdateSearchQueryResults, ref RegisterSearchQuery))
                             {
                                 // create search engine statistics from referrers
-                                IsSearchBot = true;
+                                IsSearchEngine = true;
                                 if (htSearchEngines.ContainsKey(SearchEngine))
                                 {
                                     oSumReferrerItem = (CReferrerItem)htSearchEngines[SearchEngine];
@@ -1567,7 +1567,7 @@ namespace HttpLogStat
                         }
 
                         // perform special analysis for non search engine sites and bots
-                        if (!IsSearchBot)
+                        if (!IsSearchEngine)
                         {
                             // create referrer statistics from referrers
                             if (htRefs.ContainsKey(oTmpReferrerItem.Referrer))
@@ -1657,7 +1657,7 @@ namespace HttpLogStat
 
                 // This check repeats the 50 % step, so cancelling is tested after the referrer
                 // loop too.
-                f.Invoke(3 /* = Update progress, increment every 10 % */, 50);
+                SetStatusHandlers.Invoke(3 /* = Update progress, increment every 10 % */, 50);
                 if (priv_CancelProcessing)
                     return -9;
 
@@ -1914,7 +1914,7 @@ namespace HttpLogStat
                     }
                 }
 
-                f.Invoke(3 /* = Update progress, increment every 10 % */, 60);
+                SetStatusHandlers.Invoke(3 /* = Update progress, increment every 10 % */, 60);
                 if (priv_CancelProcessing)
                     return -9;
 
@@ -1958,7 +1958,7 @@ namespace HttpLogStat
                     SearchWordsListSort("HITSTOTAL", true);
                 }
 
-                f.Invoke(3 /* = Update progress, increment every 10 % */, 70);
+                SetStatusHandlers.Invoke(3 /* = Update progress, increment every 10 % */, 70);
                 if (priv_CancelProcessing)
                     return -9;
 
@@ -2085,7 +2085,7 @@ namespace HttpLogStat
                     }
                     OperatingSystemsListSort("HITSTOTAL", true);
 
-                    f.Invoke(3 /* = Update progress, increment every 10 % */, 80);
+                    SetStatusHandlers.Invoke(3 /* = Update progress, increment every 10 % */, 80);
                     if (priv_CancelProcessing)
                         return -9;
 
@@ -2272,7 +2272,7 @@ namespace HttpLogStat
                 }
             }
 
-            f.Invoke(3 /* = Update progress, increment every 10 % */, 90);
+            SetStatusHandlers.Invoke(3 /* = Update progress, increment every 10 % */, 90);
             if (priv_CancelProcessing)
                 return -9;
 
